@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// Grows the slime's speech balloon while the slime animates and shrinks it once it stops.
+/// </summary>
+public class leftballoon : MonoBehaviour {
+
+	public Animator _animslime;
+
+	private float leftballoonscale;
+	
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(_animslime.GetBool("slimeanibool")) // 슬라임이 애니 실행 상태일 때 
+		{
+			if(transform.localScale.x < 1)
+			{
+				// Moves up and right as it grows, 20 frames of 0.05 each to reach scale 1.
+				transform.Translate(0.125f, 0.125f, 0f);
+				leftballoonscale += 0.05f;
+				transform.localScale = new Vector3(leftballoonscale, leftballoonscale, 1f);
+			} // 슬라임 입장에서 오른쪽 위 ↗
+		}
+		else if (transform.localScale.x > 0.1f)
+		{
+			transform.Translate(-0.5f, -0.5f, 0f);
+			// This version has no floor at 0, so the last shrink step can leave a small negative
+			// scale.
+			leftballoonscale -= 0.2f;
+			transform.localScale = new Vector3(leftballoonscale, leftballoonscale, 1f);
+		}
+	}
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+
+/// <summary>
+/// Warning banner that pulses between grey and white, fades out from 3 to 5 seconds, then spawns
+/// the vs banner.
+/// </summary>
+public class uiwarning : MonoBehaviour {
+	SpriteRenderer spriteRenderer;
+	
+	public float gametime;
+	bool pm = true;
+	public float rgb = 1;
+	public float a = 1;
+	
+	void Start () {
+		spriteRenderer = gameObject.GetComponent<SpriteRenderer> ();
+		spriteRenderer.color = new Color (rgb ,rgb ,rgb ,a );
+	}
+	
+	void Update () {
+		gametime += Time.deltaTime;
+		if (pm) {
+			rgb -= 0.025f;
+		} else {
+			rgb += 0.025f;
+		}
+		
+		// Colour bounces between 0.4 and 1 at 0.025 per frame, about 24 frames each way.
+		if (rgb <= 0.4f) {
+			pm = false;
+		}
+		
+		if (rgb >= 1) {
+			pm = true;
+		}
+		
+		if (gametime > 3 && gametime < 5) {
+			a  -= 0.03f;
+		}
+		
+		// Alpha falls 0.03 per frame only within the time window; if the frame rate is low it may
+		// not reach zero before 5 seconds and the banner then stays.
+		if (a <= 0) {
+			GameObject _vs = Resources.Load ("Prefabs/UI/vs") as GameObject;
+			GameObject Instance = Instantiate(_vs,new Vector3(0,4.9f,-4), Quaternion.identity) as GameObject;
+			Destroy (this.gameObject);
+		}
+		
+		spriteRenderer.color = new Color (rgb ,rgb ,rgb ,a );
+	}
+}
