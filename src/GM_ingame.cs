@@ -649,12 +649,12 @@ public class GM_ingame : MonoBehaviour
 		}
 		
 		if(warningbool){
-			// Shows the dark overlay and warning banner once, just before the boss. bossbool is
-			// set here as well, but the PlayerPrefs check below overwrites it in the same frame.
+			// Shows the dark overlay and warning banner once, just before the boss, and sets the
+			// key that the boss check below reads.
 			GameObject blackimg = Instantiate(black, new Vector3(0,0,-3.5f), Quaternion.identity) as GameObject;
 			GameObject warnimg = Instantiate(warning, new Vector3(0,1,-4), Quaternion.identity) as GameObject;
 			warningbool = false;
-			bossbool = true;
+			PlayerPrefs.SetInt("bossbool", 1);
 		}
 		
 		

@@ -801,11 +801,11 @@ public class GM_ingamedemo : MonoBehaviour {
 				GameObject warning = (GameObject)Resources.Load ("Prefabs/UI/warning");
 				GameObject warning_ = (GameObject)Instantiate (warning, new Vector3 (0, 1, -4), Quaternion.identity);
 				warningbool = false;
-				bossbool = true;
+				PlayerPrefs.SetInt ("bossbool", 1);
 
 			}
-			// The boss is actually triggered by the bossbool PlayerPrefs key, which is read every
-			// frame after the warning block. A value of 1 spawns the boss here; the key is set
+			// The boss is triggered by the bossbool PlayerPrefs key, which the warning block sets
+			// and which is read every frame after it. A value of 1 spawns the boss here; the key is set
 			// back to 0 after the spawn, so each write of 1 yields one boss.
 			if (PlayerPrefs.GetInt ("bossbool") == 1) {
 				bossbool = true;

@@ -1459,7 +1459,7 @@ public class monster : MonoBehaviour {
                 {
                     // Game over freezes time; Update timers and buffs stop since they use scaled
                     // deltaTime, and recorded kills are halved with integer division.
-                    PlayerPrefs.SetInt("resultbutton_" + datan, 0);
+                    PlayerPrefs.SetInt("resultbutton", 0);
                     GameObject youyou = Instantiate(you, new Vector3(-1.8f, 0.3f, -5.5f), Quaternion.identity) as GameObject;
                     GameObject dieddd = Instantiate(die, new Vector3(1.3f, 0.3f, -5.5f), Quaternion.identity) as GameObject;
                     GameObject blackkk = Instantiate(black,  new Vector3(0, 0, -5), Quaternion.identity) as GameObject;
