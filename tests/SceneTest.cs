@@ -35,4 +35,21 @@ public abstract class SceneTest
 	protected static int Count(string name) { return Engine.Objects.Count(g => g.name == name); }
 
 	protected static int Pref(string key) { return PlayerPrefs.GetInt(key); }
+
+	// The engine loads a scene (the scene's own objects are then built by the test).
+	protected static void Level(string name)
+	{
+		Application.LoadLevel(name);
+		Engine.Frame();
+	}
+
+	// Runs frames until the condition holds; fails after max frames.
+	protected static void Until(Func<bool> done, int max = 3000)
+	{
+		for (int i = 0; !done(); i++)
+		{
+			Assert.True(i < max, "condition not reached");
+			Engine.Frame();
+		}
+	}
 }
