@@ -32,6 +32,8 @@ public abstract class SceneTest
 
 	protected static GameObject Find(string name) { return Engine.Objects.FirstOrDefault(g => g.name == name); }
 
+	protected static GameObject[] Children(Transform parent) { return Engine.Objects.Where(g => g.transform.parent == parent).ToArray(); }
+
 	protected static int Count(string name) { return Engine.Objects.Count(g => g.name == name); }
 
 	protected static int Pref(string key) { return PlayerPrefs.GetInt(key); }
@@ -41,6 +43,64 @@ public abstract class SceneTest
 	{
 		Application.LoadLevel(name);
 		Engine.Frame();
+	}
+
+	protected GameObject player;
+	protected monster creature;
+
+	// Slot 1 with a saved creature and new-save stats, and the scene's "0_Monster" with its bars.
+	protected void Slot(int stage, int creatureType = 0, int level = 1, int evolution = 0)
+	{
+		PlayerPrefs.SetInt("datanumber", 1);
+		PlayerPrefs.SetInt("stage_1", stage);
+		PlayerPrefs.SetInt("monster_1", creatureType);
+		PlayerPrefs.SetInt("level_1", level);
+		PlayerPrefs.SetInt("evolution_1", evolution);
+		PlayerPrefs.SetInt("accumulatepoint_1", 1);
+		foreach (string stat in new[] { "str_1", "dex_1", "int_1", "con_1", "soul_1" }) PlayerPrefs.SetInt(stat, 4);
+	}
+
+	protected void Player(int stage, int creatureType = 0, int level = 1, int evolution = 0)
+	{
+		Slot(stage, creatureType, level, evolution);
+		Tagged("enermydmg", "enermydmg");
+		player = Tagged("0_Monster", "monster", typeof(BoxCollider2D), typeof(AudioSource), typeof(monsterpos), typeof(monster));
+		creature = player.GetComponent<monster>();
+		creature._monster = player.transform;
+		creature._monsterrot = Obj("monsterrot").transform;
+		creature._monsterdmg = Obj("monsterdmg").transform;
+		creature.Hpbar = Obj("Hpbar");
+		creature.Mpbar = Obj("Mpbar");
+		creature.Expbar = Obj("Expbar");
+		creature.Energybar = Obj("Energybar");
+	}
+
+	// The level manager tagged "GM_ingame" with its holders.
+	protected static GM_ingame Manager(GameObject player)
+	{
+		GM_ingame gm = Tagged("GM_ingame", "GM_ingame", typeof(GM_ingame)).GetComponent<GM_ingame>();
+		gm._enermy = Obj("_enermy").transform;
+		gm._boss = Obj("_boss").transform;
+		gm._ui = Obj("_ui").transform;
+		gm._monster = player.transform;
+		gm._monsterpos = player;
+		gm._mapevent = Obj("5_Mapevent");
+		return gm;
+	}
+
+	// An enemy of the stage as the waves spawn it.
+	protected static GameObject Enemy(string name, float x = 1, float y = 1)
+	{
+		GameObject prefab = Engine.Prefab("Prefabs/enermy/" + name, typeof(BoxCollider2D), typeof(enermy));
+		GameObject e = (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, -1), Quaternion.identity);
+		Engine.Frame();
+		return e;
+	}
+
+	protected static void Tokens()
+	{
+		for (int i = 0; i < 8; i++) Engine.Prefab("Prefabs/effect/exp_" + i, typeof(SpriteRenderer), typeof(uidie));
+		for (int i = 0; i < 5; i++) Engine.Prefab("Prefabs/effect/energy_" + i, typeof(SpriteRenderer), typeof(uidie));
 	}
 
 	// Runs frames until the condition holds; fails after max frames.
