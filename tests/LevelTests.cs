@@ -294,4 +294,244 @@ public class LevelTests : SceneTest
 		Assert.Equal(2, Count("exp_1(Clone)"));
 		Assert.Equal(smallTokens, Count("exp_0(Clone)"));
 	}
+
+	void DeathPrefabs()
+	{
+		Engine.Prefab("Prefabs/UI/you", typeof(SpriteRenderer), typeof(uiyoudie));
+		Engine.Prefab("Prefabs/UI/die", typeof(SpriteRenderer), typeof(uiyoudie));
+		Engine.Prefab("Prefabs/UI/ingame_black");
+	}
+
+	[Fact]
+	public void J14_EnemiesHurtTheCreatureAndAFatalHitEndsTheLevel()
+	{
+		Player(1, 0, 20);
+		DeathPrefabs();
+		Engine.Frame();
+		GameObject moss = Enemy("stage_1/moss");
+		Engine.Touch(player, moss);
+		Assert.InRange(creature.MaxHp - creature.Hp, 1, 3);
+		Assert.Single(Children(creature._monsterdmg));
+		Assert.Equal(1, player.GetComponent<AudioSource>().plays);
+
+		PlayerPrefs.SetInt("enermykill", 9);
+		PlayerPrefs.SetInt("resultbutton", 1);
+		Engine.Touch(player, Enemy("stage_10/duke"));
+		Assert.Equal(0, creature.Hp);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal(4, Pref("enermykill"));
+		Assert.Equal(0, Pref("resultbutton"));
+		Assert.Equal(1, Count("you(Clone)"));
+		Assert.Equal(1, Count("ingame_black(Clone)"));
+		Engine.Frame(199);
+		Assert.Equal("", Application.loadedLevelName);
+		Engine.Frame(2);
+		Assert.Equal("8_result", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void J14_TheRevivalPassiveRevivesOnceWithFourSecondsOfInvincibility()
+	{
+		PlayerPrefs.SetInt("revival1", 1);
+		Player(1, 0, 20);
+		DeathPrefabs();
+		Engine.Prefab("Prefabs/skill/revival");
+		GameObject body = Obj("body", typeof(SpriteRenderer), typeof(invincible));
+		body.transform.parent = creature._monsterrot;
+		Engine.Frame();
+		Engine.Touch(player, Enemy("stage_10/duke"));
+		Assert.Equal((int)(creature.MaxHp * 0.3f), creature.Hp);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(1, Pref("invincible"));
+		Assert.Equal(1, Pref("revivalstop"));
+		int hp = creature.Hp;
+		Engine.Touch(player, Enemy("stage_10/duke"));
+		Assert.Equal(hp, creature.Hp);
+		Engine.Frame(30);
+		Assert.True(body.GetComponent<SpriteRenderer>().color.a < 1);
+		Engine.Frame(100);
+		Assert.Single(Children(player.transform).Where(g => g.name == "revival(Clone)"));
+		Assert.Equal(0, Pref("revivalstop"));
+		Engine.Frame(120);
+		Assert.Equal(0, Pref("invincible"));
+		Assert.False(creature.invinciblebool);
+		Engine.Touch(player, Enemy("stage_10/duke"));
+		Assert.Equal(0, creature.Hp);
+		Assert.Equal(0f, Time.timeScale);
+	}
+
+	[Fact]
+	public void J15_TokensFlyToTheBarsAndRaiseLevelAndPoints()
+	{
+		Player(1);
+		Tokens();
+		Engine.Prefab("Prefabs/effect/expeffect_0", typeof(SpriteRenderer), typeof(effectexp));
+		Engine.Prefab("Prefabs/effect/energyeffect_0", typeof(SpriteRenderer), typeof(effectenergy));
+		Engine.Frame();
+		PlayerPrefs.SetInt("exp_1", 95);
+		PlayerPrefs.SetInt("energy_1", 5);
+		UnityEngine.Object.Instantiate(Resources.Load("Prefabs/effect/exp_0"), new Vector3(0, 0, -3), Quaternion.identity);
+		UnityEngine.Object.Instantiate(Resources.Load("Prefabs/effect/energy_1"), new Vector3(0, 0, -3), Quaternion.identity);
+		Until(() => Count("exp_0(Clone)") + Count("energy_1(Clone)") == 0, 600);
+		Engine.Frame();
+		Assert.Equal(2, Pref("level_1"));
+		Assert.Equal(5, Pref("exp_1"));
+		Assert.Equal(1, Pref("point_1"));
+		Assert.Equal(5, Pref("energy_1"));
+		Assert.Equal(2, Pref("accumulatepoint_1"));
+		Assert.Equal(1, Count("levelup(Clone)"));
+		Assert.Equal(1, Count("up(Clone)"));
+		Assert.Equal(creature.MaxHp, creature.Hp);
+		Assert.Equal(8 * 10 + 6 * 50, creature.MaxHp);
+		Engine.Frame(40);
+		Assert.Equal(0, Count("expeffect_0(Clone)"));
+	}
+
+	[Fact]
+	public void J15_TheBarFlashesShowTheSavedFill()
+	{
+		Slot(1);
+		PlayerPrefs.SetInt("exp_1", 500);
+		PlayerPrefs.SetInt("level_1", 2);
+		PlayerPrefs.SetInt("energy_1", 35);
+		PlayerPrefs.SetInt("accumulatepoint_1", 2);
+		GameObject exp = Add<effectexp>("expeffect_0(Clone)", typeof(SpriteRenderer)).gameObject;
+		GameObject energy = Add<effectenergy>("energyeffect_0(Clone)", typeof(SpriteRenderer)).gameObject;
+		Engine.Frame();
+		Assert.Equal(0.62f, exp.transform.localScale.x, 2);
+		Assert.Equal(0.5f, energy.transform.localScale.x, 2);
+		Assert.Equal(3, Pref("accumulatepoint_1"));
+		Assert.Equal(0.95f, exp.GetComponent<SpriteRenderer>().color.a, 2);
+	}
+
+	[Fact]
+	public void J16_BubblesHealTheCreatureAndComeEveryThirtySeconds()
+	{
+		Player(1);
+		foreach (string b in new[] { "hpbubble_0", "hpbubble_1", "mpbubble_0", "mpbubble_1" })
+			Engine.Prefab("Prefabs/UI/" + b, typeof(BoxCollider2D), typeof(uibubble));
+		Manager(player);
+		Engine.Frame(30 * 60 + 2);
+		GameObject bubble = Engine.Objects.Single(g => g.GetComponent<uibubble>());
+		Engine.Frame();
+		PlayerPrefs.SetInt("mpcost", 100);
+		creature.Hp = 10;
+		Engine.Frame();
+		Engine.Touch(player, bubble);
+		Assert.False(bubble);
+		string name = bubble.name;
+		int heal = name.StartsWith("hpbubble_0") ? 31 : name.StartsWith("hpbubble_1") ? 62 : 0;
+		Assert.Equal(10 + heal, creature.Hp);
+		int mp = name.StartsWith("mpbubble_0") ? 30 : name.StartsWith("mpbubble_1") ? 60 : 0;
+		Assert.Equal(20 + mp, creature.Mp);
+		Assert.Equal(1, Count(name.Substring(0, 2) + "up(Clone)"));
+	}
+
+	[Fact]
+	public void J16_KeysAreCollectedUpToThreeAndABoxSpendsOneForTokens()
+	{
+		Player(1);
+		Tokens();
+		Engine.Prefab("Prefabs/UI/key", typeof(BoxCollider2D), typeof(AudioSource), typeof(uikey));
+		GameObject[] icons = new GameObject[3];
+		for (int i = 0; i < 3; i++) icons[i] = Add<uismallkey>("key_" + i, typeof(SpriteRenderer)).gameObject;
+		foreach (GameObject icon in icons) icon.GetComponent<uismallkey>()._key = new Sprite();
+		PlayerPrefs.SetInt("keynumber_1", 2);
+		for (int k = 0; k < 2; k++)
+		{
+			GameObject key = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/UI/key"), new Vector3(1, 1, 0), Quaternion.identity);
+			Engine.Frame();
+			Engine.Touch(player, key);
+			Until(() => !key, 60);
+		}
+		Assert.Equal(3, Pref("keynumber_1"));
+		Assert.NotNull(icons[2].GetComponent<SpriteRenderer>().sprite);
+
+		uibox box = Add<uibox>("box(Clone)", typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource));
+		box.boxopen = new Sprite();
+		Engine.Frame();
+		Engine.Touch(player, box.gameObject);
+		Assert.Equal(2, Pref("keynumber_1"));
+		Assert.Same(box.boxopen, box.GetComponent<SpriteRenderer>().sprite);
+		Assert.Equal(7, Count("energy_1(Clone)"));
+		Assert.Equal(5, Count("exp_2(Clone)"));
+		Engine.Frame();
+		Assert.Null(icons[2].GetComponent<SpriteRenderer>().sprite);
+		Engine.Frame(125);
+		Assert.False(box);
+	}
+
+	[Fact]
+	public void J16_ABoxWithoutAKeyStaysShutAndUntouchedKeysVanish()
+	{
+		Player(1);
+		Tokens();
+		uibox box = Add<uibox>("box(Clone)", typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource));
+		box.boxopen = new Sprite();
+		uikey key = Add<uikey>("key(Clone)", typeof(BoxCollider2D), typeof(AudioSource));
+		Engine.Frame();
+		Engine.Touch(player, box.gameObject);
+		Assert.Null(box.GetComponent<SpriteRenderer>().sprite);
+		Assert.Equal(0, Count("exp_2(Clone)"));
+		Engine.Frame(7 * 60 + 2);
+		Assert.False(box);
+		Assert.False(key);
+		Assert.Equal(0, Pref("keynumber_1"));
+	}
+
+	[Fact]
+	public void J17_TheTutorialOpensOnANewSlotAndItsPagesTurnUntilItCloses()
+	{
+		Player(1);
+		PlayerPrefs.SetInt("tutorial", 1);
+		GameObject tutorial = Engine.Prefab("Prefabs/tutorial", typeof(SpriteRenderer), typeof(uitutorial));
+		tutorial.tag = "tutorial";
+		uitutorial pages = tutorial.GetComponent<uitutorial>();
+		pages.tu1 = new Sprite(); pages.tu3 = new Sprite();
+		Manager(player);
+		Obj("loading", typeof(uiloading));
+		GameObject next = Obj("next", typeof(uitutorialnum));
+		GameObject third = Obj("tu3", typeof(uitutorialnum));
+		Engine.Frame(2);
+		GameObject shown = Find("tutorial(Clone)");
+		Assert.Equal(1, Pref("tutorialnum"));
+		Assert.Same(pages.tu1, shown.GetComponent<SpriteRenderer>().sprite);
+		Assert.Equal(0f, Time.timeScale);
+		Engine.Tap(third);
+		Engine.Frame();
+		Assert.Same(pages.tu3, shown.GetComponent<uitutorial>().GetComponent<SpriteRenderer>().sprite);
+		for (int page = 4; page <= 6; page++)
+		{
+			Engine.Tap(next);
+			Engine.Frame();
+			Assert.Equal(page, Pref("tutorialnum"));
+		}
+		Engine.Frame(300);
+		Assert.Equal(0f, Time.timeScale);
+		Engine.Tap(next);
+		Assert.Equal(0, Pref("tutorial"));
+		Assert.False(shown);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
+	public void J17_TheLoadingScreenPausesShowsATipAndAnimatesItsDots()
+	{
+		TextMesh tip = Obj("tip", typeof(TextMesh), typeof(uiloadingtip)).GetComponent<TextMesh>();
+		uiloadingimage image = Add<uiloadingimage>("image", typeof(SpriteRenderer));
+		Sprite[] tips = new Sprite[12];
+		for (int i = 0; i < 12; i++) typeof(uiloadingimage).GetField("tip_" + i).SetValue(image, tips[i] = new Sprite());
+		TextMesh now = Add<TextMesh>("now", typeof(uiloadingnow));
+		GameObject loading = Obj("loading", typeof(uiloading));
+		Engine.Frame();
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Same(tips[Pref("tipnum")], image.GetComponent<SpriteRenderer>().sprite);
+		Assert.False(string.IsNullOrEmpty(tip.text));
+		Assert.Equal("now loading", now.text);
+		Engine.Frame(21);
+		Assert.Equal("now loading .", now.text);
+		Engine.Frame(300);
+		Assert.False(loading);
+		Assert.Equal(1f, Time.timeScale);
+	}
 }
