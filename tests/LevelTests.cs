@@ -350,7 +350,7 @@ public class LevelTests : SceneTest
 		Engine.Frame(30);
 		Assert.True(body.GetComponent<SpriteRenderer>().color.a < 1);
 		Engine.Frame(100);
-		Assert.Single(Children(player.transform).Where(g => g.name == "revival(Clone)"));
+		Assert.Single(Children(player.transform), g => g.name == "revival(Clone)");
 		Assert.Equal(0, Pref("revivalstop"));
 		Engine.Frame(120);
 		Assert.Equal(0, Pref("invincible"));
