@@ -429,6 +429,7 @@ namespace UnityEngine
 		// Sends a message (an animation event, or an engine message) to every script of an object.
 		public static void Send(GameObject go, string message, object arg = null)
 		{
+			Begin(go);
 			foreach (Component c in go.components.ToArray()) if (c) Call(c, message, arg);
 			EndFrame(false);
 		}
@@ -439,10 +440,19 @@ namespace UnityEngine
 		// A contact between two objects: each gets the other's collider.
 		public static void Touch(GameObject a, GameObject b)
 		{
+			Begin(a);
+			Begin(b);
 			Collider2D ca = a.GetComponent<Collider2D>(), cb = b.GetComponent<Collider2D>();
 			foreach (Component c in a.components.ToArray()) if (c) Call(c, "OnTriggerEnter2D", cb);
 			foreach (Component c in b.components.ToArray()) if (c) Call(c, "OnTriggerEnter2D", ca);
 			EndFrame(false);
+		}
+
+		// As in the engine, a script's Start has run before it gets any message.
+		static void Begin(GameObject go)
+		{
+			foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList())
+				if (!b.started) { b.started = true; Call(b, "Start", null); }
 		}
 
 		internal static void Call(Component c, string name, object arg)

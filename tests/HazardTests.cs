@@ -1,0 +1,109 @@
+using UnityEngine;
+using Xunit;
+
+public class HazardTests : SceneTest
+{
+	static readonly System.Type[] parts = { typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(Animator) };
+
+	// The hazard's prefab, its animator joined to the script as the prefab holds it.
+	static void Hazard(string name, System.Type script, string tag = "Untagged")
+	{
+		GameObject prefab = Engine.Prefab("Prefabs/mapevent/" + name, parts);
+		Component c = prefab.AddComponent(script);
+		foreach (System.Reflection.FieldInfo f in script.GetFields())
+			if (f.FieldType == typeof(Animator)) f.SetValue(c, prefab.GetComponent<Animator>());
+		prefab.tag = tag;
+	}
+
+	static int Dmg(GameObject g) { return g ? (int)((dynamic)g.GetComponent<MonoBehaviour>()).Dmg : 0; }
+
+	[Theory]
+	[InlineData(1, "stela", typeof(stela), "", null, 7)]
+	[InlineData(2, "maptornado", typeof(maptornado), "", null, 7)]
+	[InlineData(3, "sandstorm", typeof(sandstorm), "", null, 10)]
+	[InlineData(4, "mapswamp", typeof(mapswamp), "", null, 10)]
+	[InlineData(5, "trap", typeof(trap), "", null, 7)]
+	[InlineData(6, "mapbird", typeof(bird), "Mapbird", "mapegg", 7)]
+	[InlineData(7, "mole", typeof(mole), "", null, 7)]
+	[InlineData(8, "rockboy", typeof(rockboy), "rockboy", "maprock", 10)]
+	[InlineData(9, "magictrap", typeof(magictrap), "", null, 7)]
+	[InlineData(10, "irontrap", typeof(irontrap), "irontrap", "shadow", 10)]
+	public void J18_TheStagesHazardRunsItsPassAndHurtsTheCreature(int stage, string hazard, System.Type script, string tag, string thrown, int interval)
+	{
+		Player(stage, 0, 100);
+		Hazard(hazard, script, tag);
+		if (thrown != null) Hazard(thrown, System.Type.GetType(thrown + ", game"));
+		GM_ingame gm = Manager(player);
+		gm._mapevent.tag = "Mapevent";
+		Engine.Frame(interval * 60 - 5);
+		Assert.Empty(Children(gm._mapevent.transform));
+		Engine.Frame(10);
+		Assert.True(gm.mapeventbool);
+		GameObject pass = Find(hazard + "(Clone)");
+		Assert.Same(gm._mapevent.transform, pass.transform.parent);
+		Engine.Frame(15);
+		Assert.False(gm.mapeventbool);
+
+		GameObject hurts = null;
+		Until(() => Dmg(hurts = Find((thrown ?? hazard) + "(Clone)")) > 0, 600);
+		Engine.Frame();
+		int dmg = Dmg(hurts), hp = creature.Hp;
+		Assert.True(dmg > 0);
+		Engine.Touch(player, hurts);
+		Assert.Equal(hp - dmg, creature.Hp);
+	}
+
+	[Fact]
+	public void J18_OnlyOneHazardAtATimeAndTheLastStageThrowsNone()
+	{
+		Player(1, 0, 100);
+		Hazard("stela", typeof(stela));
+		GM_ingame gm = Manager(player);
+		Obj("extra").transform.parent = gm._mapevent.transform;
+		Engine.Frame(8 * 60);
+		Assert.Equal(0, Count("stela(Clone)"));
+
+		Engine.Reset();
+		Player(11, 0, 100);
+		Hazard("stela", typeof(stela));
+		Engine.Prefab("Prefabs/enermy/stage_10/Hero");
+		gm = Manager(player);
+		Engine.Frame(15 * 60);
+		Assert.False(gm.mapeventbool);
+		Assert.Empty(Children(gm._mapevent.transform));
+	}
+
+	[Fact]
+	public void J34_TheDemoPresetsStatsStepsThroughTheTiersAndBringsTheBoss()
+	{
+		GM_ingamedemo demo = Obj("GM_ingamedemo", typeof(GM_ingamedemo)).GetComponent<GM_ingamedemo>();
+		Player(1);
+		foreach (string name in new[] { "moss", "bug", "worm", "amoeba", "spider", "centipede", "frog", "plant" })
+			Engine.Prefab("Prefabs/enermy/stage_1/" + name, typeof(BoxCollider2D), typeof(enermy));
+		Engine.Prefab("Prefabs/enermy/stage_1/FireLizard", typeof(SpriteRenderer), typeof(BoxCollider2D));
+		demo._enermy = Obj("_enermy").transform;
+		demo._boss = Obj("3_Boss").transform;
+		demo._ui = Obj("_ui").transform;
+		demo._monster = player.transform;
+		demo._monsterpos = player;
+		demo._mapevent = Obj("5_Mapevent");
+		Engine.Frame();
+		Assert.Equal(10000, Pref("str_1"));
+		Assert.Equal(10, Pref("maxstage_1"));
+		Assert.Equal(60, Pref("enermykill"));
+		Engine.Frame(31);
+		Assert.Single(Children(demo._enermy));
+		Until(() =>
+		{
+			foreach (GameObject e in Children(demo._enermy)) Engine.Touch(player, e);
+			return Children(demo._boss).Length == 1;
+		}, 900);
+		Assert.Equal("FireLizard(Clone)", Children(demo._boss)[0].name);
+		Assert.Equal(1, Count("warning(Clone)"));
+		Assert.Equal(1, Count("black(Clone)"));
+		Assert.Single(Children(demo._ui));
+		Assert.Equal(0, Pref("bossbool"));
+		Engine.Frame(600);
+		Assert.Single(Children(demo._boss));
+	}
+}
