@@ -153,7 +153,8 @@ namespace UnityEngine
 
 		internal Vector3 World() { return parent_ != null ? parent_.World() + localPosition : localPosition; }
 
-		// Setting the parent keeps the world position (translation only).
+		// Setting the parent keeps the world position (translation only); a child of a prefab
+		// leaves the scene with it.
 		public Transform parent
 		{
 			get { return parent_; }
@@ -164,6 +165,7 @@ namespace UnityEngine
 				parent_ = value;
 				if (value != null) value.children.Add(this);
 				localPosition = value != null ? w - value.World() : w;
+				if (value != null && !Engine.scene.Contains(value.gameObject)) Engine.Unlist(gameObject);
 			}
 		}
 
@@ -488,6 +490,12 @@ namespace UnityEngine
 			if (go == null) { o.destroyed = true; if (o is Component) ((Component)o).gameObject.components.Remove((Component)o); return; }
 			if (go.transform.parent_ != null) go.transform.parent_.children.Remove(go.transform);
 			Mark(go);
+		}
+
+		internal static void Unlist(GameObject go)
+		{
+			scene.Remove(go);
+			foreach (Transform c in go.transform.children) Unlist(c.gameObject);
 		}
 
 		static void Mark(GameObject go)
