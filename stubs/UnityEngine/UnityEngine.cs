@@ -436,8 +436,13 @@ namespace UnityEngine
 			EndFrame(false);
 		}
 
-		// A tap: press then release.
-		public static void Tap(GameObject go) { Send(go, "OnMouseDown"); Send(go, "OnMouseUp"); }
+		// A tap on the object: the pointer is at its position, press then release.
+		public static void Tap(GameObject go)
+		{
+			Input.mousePosition = go.transform.World();
+			Send(go, "OnMouseDown");
+			Send(go, "OnMouseUp");
+		}
 
 		// A contact between two objects: each gets the other's collider.
 		public static void Touch(GameObject a, GameObject b)
