@@ -13,7 +13,10 @@ public class LevelTests : SceneTest
 		Player(1, type);
 		TextMesh hptext = Add<TextMesh>("5_hptext", typeof(uihpmptext));
 		TextMesh mptext = Add<TextMesh>("6_mptext", typeof(uihpmptext));
+		uimonster portrait = Add<uimonster>("portrait", typeof(SpriteRenderer));
+		portrait._slime_0 = portrait._bat_0 = portrait._ghost_0 = new Sprite();
 		Engine.Frame(2);
+		Assert.Same(portrait._slime_0, portrait.GetComponent<SpriteRenderer>().sprite);
 		Assert.Equal(hp, creature.MaxHp);
 		Assert.Equal(mp, creature.MaxMp);
 		Assert.Equal(dmg, creature.Dmg);

@@ -82,12 +82,20 @@ public class SelectTests : SceneTest
 	public void J6_TapsInTheCooldownAreIgnored()
 	{
 		CreatureScene(0);
+		centerballoon center = Add<centerballoon>("centerballoon");
+		center._animbat = bat;
+		center.transform.localScale = new Vector3(0, 0, 1);
 		Engine.Tap(batButton);
 		Engine.Tap(batButton);
 		Assert.True(bat.GetBool("batanibool"));
-		Engine.Frame(21);
+		Engine.Frame(20);
+		Assert.Equal(1f, center.transform.localScale.x, 3);
+		Assert.Equal(2.5f, center.transform.localPosition.y, 3);
+		Engine.Frame();
 		Engine.Tap(batButton);
 		Assert.False(bat.GetBool("batanibool"));
+		Engine.Frame(5);
+		Assert.Equal(0f, center.transform.localScale.x, 3);
 	}
 
 	[Theory]

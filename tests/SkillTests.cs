@@ -50,11 +50,14 @@ public class SkillTests : SceneTest
 		GameObject aura = player.transform.FindChild("aura(Clone)").gameObject;
 		Assert.Equal(new Color(0, 0, 1, 1), aura.GetComponent<SpriteRenderer>().color);
 		GameObject shield = player.transform.FindChild("shield(Clone)").gameObject;
+		GameObject label = Obj("bufftext", typeof(SpriteRenderer), typeof(bufftext));
 		Assert.Equal(0.5f, shield.transform.localScale.x);
 		Engine.Frame(60);
 		Assert.Equal(0.015f * 60, shield.transform.localPosition.y, 1);
+		Assert.Equal(1.2f, label.GetComponent<SpriteRenderer>().color.a, 1);
 		Engine.Frame(80);
 		Assert.False(shield);
+		Assert.False(label);
 		Engine.Frame(20 * 60);
 		Assert.Equal(arm, creature.Arm);
 		Assert.Equal(0, Pref("armbuff"));
