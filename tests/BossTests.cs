@@ -4,21 +4,6 @@ using Xunit;
 
 public class BossTests : SceneTest
 {
-	static readonly System.Type[] parts = { typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(Animator) };
-
-	// A prefab with the engine parts, the script and its animators joined as the prefab holds them.
-	static GameObject Asset(string path, System.Type script, string tag = "Untagged")
-	{
-		GameObject prefab = Engine.Prefab(path, parts);
-		Component c = prefab.AddComponent(script);
-		foreach (System.Reflection.FieldInfo f in script.GetFields())
-			if (f.FieldType == typeof(Animator)) f.SetValue(c, prefab.GetComponent<Animator>());
-		prefab.tag = tag;
-		return prefab;
-	}
-
-	static int Dmg(GameObject g) { return (int)((dynamic)g.GetComponent<MonoBehaviour>()).Dmg; }
-
 	static readonly string[] bosses = { "", "stage_1/FireLizard", "stage_2/Eagle", "stage_3/Scorpion", "stage_4/Lizardman", "stage_5/Undine",
 		"stage_6/Shepherd", "stage_7/Farmer", "stage_8/Chief", "stage_9/Mayor", "stage_10/King", "stage_10/Hero" };
 
@@ -68,8 +53,7 @@ public class BossTests : SceneTest
 	public void J21_AfterTheLastWaveTheWarningShowsAndTheBossArrives()
 	{
 		Player(1);
-		foreach (string name in new[] { "moss", "bug", "worm", "amoeba", "spider", "centipede", "frog", "plant" })
-			Engine.Prefab("Prefabs/enermy/stage_1/" + name, typeof(BoxCollider2D), typeof(enermy));
+		Stage1Enemies();
 		Engine.Prefab("Prefabs/enermy/stage_1/FireLizard", typeof(SpriteRenderer));
 		Engine.Prefab("Prefabs/UI/warning", typeof(SpriteRenderer), typeof(uiwarning));
 		GM_ingame gm = Manager(player);

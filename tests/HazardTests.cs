@@ -3,19 +3,7 @@ using Xunit;
 
 public class HazardTests : SceneTest
 {
-	static readonly System.Type[] parts = { typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(Animator) };
-
-	// The hazard's prefab, its animator joined to the script as the prefab holds it.
-	static void Hazard(string name, System.Type script, string tag = "Untagged")
-	{
-		GameObject prefab = Engine.Prefab("Prefabs/mapevent/" + name, parts);
-		Component c = prefab.AddComponent(script);
-		foreach (System.Reflection.FieldInfo f in script.GetFields())
-			if (f.FieldType == typeof(Animator)) f.SetValue(c, prefab.GetComponent<Animator>());
-		prefab.tag = tag;
-	}
-
-	static int Dmg(GameObject g) { return g ? (int)((dynamic)g.GetComponent<MonoBehaviour>()).Dmg : 0; }
+	static void Hazard(string name, System.Type script, string tag = "Untagged") { Asset("Prefabs/mapevent/" + name, script, tag); }
 
 	[Theory]
 	[InlineData(1, "stela", typeof(stela), "", null, 7)]
@@ -78,8 +66,7 @@ public class HazardTests : SceneTest
 	{
 		GM_ingamedemo demo = Obj("GM_ingamedemo", typeof(GM_ingamedemo)).GetComponent<GM_ingamedemo>();
 		Player(1);
-		foreach (string name in new[] { "moss", "bug", "worm", "amoeba", "spider", "centipede", "frog", "plant" })
-			Engine.Prefab("Prefabs/enermy/stage_1/" + name, typeof(BoxCollider2D), typeof(enermy));
+		Stage1Enemies();
 		Engine.Prefab("Prefabs/enermy/stage_1/FireLizard", typeof(SpriteRenderer), typeof(BoxCollider2D));
 		demo._enermy = Obj("_enermy").transform;
 		demo._boss = Obj("3_Boss").transform;

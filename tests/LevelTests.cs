@@ -141,12 +141,10 @@ public class LevelTests : SceneTest
 		Assert.Equal(x, player.transform.localPosition.x);
 	}
 
-	static readonly string[] stage1 = { "moss", "bug", "worm", "amoeba", "spider", "centipede", "frog", "plant" };
-
 	GM_ingame Stage1()
 	{
 		Player(1);
-		foreach (string name in stage1) Engine.Prefab("Prefabs/enermy/stage_1/" + name, typeof(BoxCollider2D), typeof(enermy));
+		Stage1Enemies();
 		return Manager(player);
 	}
 

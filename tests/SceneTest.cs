@@ -97,6 +97,26 @@ public abstract class SceneTest
 		return e;
 	}
 
+	// The engine's assets for stage 1's eight enemies.
+	protected static void Stage1Enemies()
+	{
+		foreach (string name in new[] { "moss", "bug", "worm", "amoeba", "spider", "centipede", "frog", "plant" })
+			Engine.Prefab("Prefabs/enermy/stage_1/" + name, typeof(BoxCollider2D), typeof(enermy));
+	}
+
+	// A prefab with the engine parts, the script and its animators joined as the prefab holds them.
+	protected static GameObject Asset(string path, Type script, string tag = "Untagged")
+	{
+		GameObject prefab = Engine.Prefab(path, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(Animator));
+		Component c = prefab.AddComponent(script);
+		foreach (System.Reflection.FieldInfo f in script.GetFields())
+			if (f.FieldType == typeof(Animator)) f.SetValue(c, prefab.GetComponent<Animator>());
+		prefab.tag = tag;
+		return prefab;
+	}
+
+	protected static int Dmg(GameObject g) { return g ? (int)((dynamic)g.GetComponent<MonoBehaviour>()).Dmg : 0; }
+
 	protected static void Tokens()
 	{
 		for (int i = 0; i < 8; i++) Engine.Prefab("Prefabs/effect/exp_" + i, typeof(SpriteRenderer), typeof(uidie));

@@ -26,12 +26,6 @@ namespace UnityEngine
 			if ((object)o != null) Engine.destroys.Add(new KeyValuePair<Object, float>(o, t));
 		}
 
-		public static Object Instantiate(Object original)
-		{
-			GameObject go = (GameObject)original;
-			return Instantiate(original, go.transform.World(), go.transform.localRotation);
-		}
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject go = original as GameObject;
@@ -185,11 +179,9 @@ namespace UnityEngine
 	public struct Vector3
 	{
 		public float x, y, z;
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-		public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
 	}
 
 	public struct Quaternion
@@ -212,7 +204,6 @@ namespace UnityEngine
 	public struct Color
 	{
 		public float r, g, b, a;
-		public Color(float r, float g, float b) : this(r, g, b, 1) { }
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 	}
 
@@ -224,7 +215,7 @@ namespace UnityEngine
 
 	public class Material
 	{
-		public Color color = new Color(1, 1, 1);
+		public Color color = new Color(1, 1, 1, 1);
 	}
 
 	public class Renderer : Component
@@ -242,13 +233,13 @@ namespace UnityEngine
 	public class SpriteRenderer : Renderer
 	{
 		public Sprite sprite;
-		public Color color = new Color(1, 1, 1);
+		public Color color = new Color(1, 1, 1, 1);
 	}
 
 	public class TextMesh : Component
 	{
 		public string text;
-		public Color color = new Color(1, 1, 1);
+		public Color color = new Color(1, 1, 1, 1);
 	}
 
 	// No sound device: Play only counts.
