@@ -117,7 +117,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } }
 
 		internal override bool IsDestroyed() { return destroyed || gameObject.destroyed; }
 
