@@ -410,7 +410,7 @@ namespace UnityEngine
 			{
 				Time.step = step;
 				List<MonoBehaviour> live = scene.Where(g => g).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
-				foreach (MonoBehaviour b in live) if (b && !b.started) { b.started = true; Call(b, "Start", null); }
+				foreach (MonoBehaviour b in live) Begin(b);
 				foreach (MonoBehaviour b in live) if (b) Call(b, "Update", null);
 				Input.mouseDown = false;
 				Input.keys.Clear();
@@ -421,8 +421,7 @@ namespace UnityEngine
 		// Sends a message (an animation event, or an engine message) to every script of an object.
 		public static void Send(GameObject go, string message, object arg = null)
 		{
-			Begin(go);
-			foreach (Component c in go.components.ToArray()) if (c) Call(c, message, arg);
+			Deliver(go, message, arg);
 			EndFrame(false);
 		}
 
@@ -437,19 +436,28 @@ namespace UnityEngine
 		// A contact between two objects: each gets the other's collider.
 		public static void Touch(GameObject a, GameObject b)
 		{
-			Begin(a);
 			Begin(b);
 			Collider2D ca = a.GetComponent<Collider2D>(), cb = b.GetComponent<Collider2D>();
-			foreach (Component c in a.components.ToArray()) if (c) Call(c, "OnTriggerEnter2D", cb);
-			foreach (Component c in b.components.ToArray()) if (c) Call(c, "OnTriggerEnter2D", ca);
+			Deliver(a, "OnTriggerEnter2D", cb);
+			Deliver(b, "OnTriggerEnter2D", ca);
 			EndFrame(false);
 		}
 
 		// As in the engine, a script's Start has run before it gets any message.
+		static void Deliver(GameObject go, string message, object arg)
+		{
+			Begin(go);
+			foreach (Component c in go.components.ToArray()) if (c) Call(c, message, arg);
+		}
+
 		static void Begin(GameObject go)
 		{
-			foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList())
-				if (!b.started) { b.started = true; Call(b, "Start", null); }
+			foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList()) Begin(b);
+		}
+
+		static void Begin(MonoBehaviour b)
+		{
+			if (b && !b.started) { b.started = true; Call(b, "Start", null); }
 		}
 
 		internal static void Call(Component c, string name, object arg)
