@@ -101,7 +101,7 @@ public class GM_ingamedemo : MonoBehaviour {
 			mapeventnum = 7;
 		}
 		if (stage == 8) {
-			mapevent = (GameObject)Resources.Load ("Prefabs/mapevent/maprock");
+			mapevent = (GameObject)Resources.Load ("Prefabs/mapevent/rockboy");
 			mapeventnum = 10;
 		}
 		if (stage == 9) {

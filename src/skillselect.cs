@@ -491,9 +491,9 @@ public class skillselect : MonoBehaviour {
 			// 스킬버튼창 누르면 토글처럼 온오프
 			else if (transform.name == "5_regeneration") {
 					if (Boxcollider.isTrigger) { skilltransnum = 2;
-					// Only these four skills also set a flag of their own when picked. Their key
-					// names carry no numeric prefix, unlike the unlock keys read in Start.
-					PlayerPrefs.SetInt("regeneration"+datan,1);
+					// Only these four skills also set a flag of their own when picked and a slot takes
+					// them. Their key names carry no numeric prefix, unlike the unlock keys read in Start.
+					if (slotfor (2)) PlayerPrefs.SetInt("regeneration"+datan,1);
 						Boxcollider.isTrigger = false; 
 				}
 			} else if (transform.name == "6_fireball") {
@@ -511,7 +511,7 @@ public class skillselect : MonoBehaviour {
 			} else if (transform.name == "9_poison") {
 					if (Boxcollider.isTrigger) {
 						skilltransnum = 6;
-					PlayerPrefs.SetInt ("poision" + datan, 1);
+					if (slotfor (6)) PlayerPrefs.SetInt ("poision" + datan, 1);
 						Boxcollider.isTrigger = false;
 						}   
 					
@@ -565,7 +565,7 @@ public class skillselect : MonoBehaviour {
                          
 			} else if (transform.name == "22_revival") {
 				if (Boxcollider.isTrigger) { skilltransnum = 19;
-						PlayerPrefs.SetInt ("revival" + datan, 1);
+						if (slotfor (19)) PlayerPrefs.SetInt ("revival" + datan, 1);
 					Boxcollider.isTrigger = false;
 				 }
 			} else if (transform.name == "23_avoid") {
@@ -574,7 +574,7 @@ public class skillselect : MonoBehaviour {
                          
 			} else if (transform.name == "24_stack") {
 				if (Boxcollider.isTrigger) { skilltransnum = 21;
-					PlayerPrefs.SetInt ("stack" + datan, 1);
+					if (slotfor (21)) PlayerPrefs.SetInt ("stack" + datan, 1);
 					Boxcollider.isTrigger = false; }
 			}
 
@@ -596,4 +596,8 @@ public class skillselect : MonoBehaviour {
 			}
 		
 		}
+	// A slot already holds skill n, or a free one (value 1) will take it.
+	bool slotfor (int n) {
+		return skill0number == n || skill1number == n || skill2number == n || skill0number == 1 || skill1number == 1 || skill2number == 1;
+	}
 }

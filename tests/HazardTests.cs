@@ -62,6 +62,30 @@ public class HazardTests : SceneTest
 	}
 
 	[Fact]
+	public void J34_TheDemosHazardActsOnTheDemosPulseAndHurtsTheCreature()
+	{
+		Player(8, 0, 100);
+		Hazard("rockboy", typeof(rockboy), "rockboy");
+		Hazard("maprock", typeof(maprock));
+		GM_ingamedemo demo = Tagged("GM_ingamedemo", "GM_ingame", typeof(GM_ingamedemo)).GetComponent<GM_ingamedemo>();
+		demo._enermy = Obj("_enermy").transform;
+		demo._boss = Obj("3_Boss").transform;
+		demo._ui = Obj("_ui").transform;
+		demo._monster = player.transform;
+		demo._monsterpos = player;
+		demo._mapevent = Tagged("5_Mapevent", "Mapevent");
+		Engine.Frame(10 * 60 + 5);
+		Assert.Same(demo._mapevent.transform, Find("rockboy(Clone)").transform.parent);
+
+		GameObject rock = null;
+		Until(() => Dmg(rock = Find("maprock(Clone)")) > 0, 600);
+		Engine.Frame();
+		int dmg = Dmg(rock), hp = creature.Hp;
+		Engine.Touch(player, rock);
+		Assert.Equal(hp - dmg, creature.Hp);
+	}
+
+	[Fact]
 	public void J34_TheDemoPresetsStatsStepsThroughTheTiersAndBringsTheBoss()
 	{
 		GM_ingamedemo demo = Obj("GM_ingamedemo", typeof(GM_ingamedemo)).GetComponent<GM_ingamedemo>();

@@ -176,10 +176,10 @@ public class LevelTests : SceneTest
 			Until(() => Children(gm._enermy).Length == 1, 300);
 			GameObject e = Children(gm._enermy)[0];
 			Assert.Contains(e.name.Replace("(Clone)", ""), wave);
+			Assert.Equal(wave == waves[9] ? 1 : 0, Count("warning(Clone)"));
 			UnityEngine.Object.Destroy(e);
 			Engine.Frame();
 		}
-		Assert.False(gm.warningbool);
 		Engine.Frame(600);
 		Assert.Empty(Children(gm._enermy));
 	}

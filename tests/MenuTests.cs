@@ -149,6 +149,21 @@ public class MenuTests : SceneTest
 		Assert.Equal(1, Pref("skill0number_1"));
 	}
 
+	[Fact]
+	public void J30_APassiveSkillThatNoSlotTakesLeavesItsFlagOff()
+	{
+		Slot(3);
+		PlayerPrefs.SetInt("skill0number_1", 4);
+		PlayerPrefs.SetInt("skill1number_1", 19);
+		PlayerPrefs.SetInt("skill2number_1", 6);
+		PlayerPrefs.SetInt("24_stack1", 1);
+		skillselect stack = Skill("24_stack", 1, 1);
+		Engine.Frame();
+		Engine.Tap(stack.gameObject);
+		Assert.Equal(new[] { 4, 19, 6 }, new[] { Pref("skill0number_1"), Pref("skill1number_1"), Pref("skill2number_1") });
+		Assert.Equal(0, Pref("stack1"));
+	}
+
 	GameObject option, money, balloon;
 
 	void PlayMenus()
