@@ -61,19 +61,25 @@ public class HazardTests : SceneTest
 		Assert.Empty(Children(gm._mapevent.transform));
 	}
 
-	[Fact]
-	public void J34_TheDemosHazardActsOnTheDemosPulseAndHurtsTheCreature()
+	// The demo level's manager, tagged as the level's is, with its holders; it presets the stats before the creature reads them.
+	static GM_ingamedemo Demo()
 	{
-		Player(8, 0, 100);
-		Hazard("rockboy", typeof(rockboy), "rockboy");
-		Hazard("maprock", typeof(maprock));
 		GM_ingamedemo demo = Tagged("GM_ingamedemo", "GM_ingame", typeof(GM_ingamedemo)).GetComponent<GM_ingamedemo>();
 		demo._enermy = Obj("_enermy").transform;
 		demo._boss = Obj("3_Boss").transform;
 		demo._ui = Obj("_ui").transform;
-		demo._monster = player.transform;
-		demo._monsterpos = player;
 		demo._mapevent = Tagged("5_Mapevent", "Mapevent");
+		return demo;
+	}
+
+	[Fact]
+	public void J34_TheDemosHazardActsOnTheDemosPulseAndHurtsTheCreature()
+	{
+		GM_ingamedemo demo = Demo();
+		Player(8, 0, 100);
+		demo._monsterpos = player;
+		Hazard("rockboy", typeof(rockboy), "rockboy");
+		Hazard("maprock", typeof(maprock));
 		Engine.Frame(10 * 60 + 5);
 		Assert.Same(demo._mapevent.transform, Find("rockboy(Clone)").transform.parent);
 
@@ -88,16 +94,11 @@ public class HazardTests : SceneTest
 	[Fact]
 	public void J34_TheDemoPresetsStatsStepsThroughTheTiersAndBringsTheBoss()
 	{
-		GM_ingamedemo demo = Obj("GM_ingamedemo", typeof(GM_ingamedemo)).GetComponent<GM_ingamedemo>();
+		GM_ingamedemo demo = Demo();
 		Player(1);
+		demo._monsterpos = player;
 		Stage1Enemies();
 		Engine.Prefab("Prefabs/enermy/stage_1/FireLizard", typeof(SpriteRenderer), typeof(BoxCollider2D));
-		demo._enermy = Obj("_enermy").transform;
-		demo._boss = Obj("3_Boss").transform;
-		demo._ui = Obj("_ui").transform;
-		demo._monster = player.transform;
-		demo._monsterpos = player;
-		demo._mapevent = Obj("5_Mapevent");
 		Engine.Frame();
 		Assert.Equal(10000, Pref("str_1"));
 		Assert.Equal(10, Pref("maxstage_1"));
