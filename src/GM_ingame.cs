@@ -696,4 +696,8 @@ public class GM_ingame : MonoBehaviour
 				}
 	
 	}
+	// The hazards' pulse, from whichever manager the scene holds: the level's or the demo's.
+	public static bool pulse (GameObject gm) {
+		return gm.GetComponent<GM_ingame>() ? gm.GetComponent<GM_ingame>().mapeventbool : gm.GetComponent<GM_ingamedemo>().mapeventbool;
+	}
 }

@@ -48,7 +48,7 @@ public class maptornado : MonoBehaviour
 
 			if (!mapeventbool) 
 			{
-				mapeventbool=_GMingame.gameObject.GetComponent<GM_ingame>() ? _GMingame.gameObject.GetComponent<GM_ingame>().mapeventbool : _GMingame.gameObject.GetComponent<GM_ingamedemo>().mapeventbool;
+				mapeventbool=GM_ingame.pulse (_GMingame);
 			}
 			else
 			{

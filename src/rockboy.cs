@@ -58,7 +58,7 @@ public class rockboy : MonoBehaviour
 
 			if (!mapeventbool) 
 			{
-				mapeventbool=_GMingame.gameObject.GetComponent<GM_ingame>() ? _GMingame.gameObject.GetComponent<GM_ingame>().mapeventbool : _GMingame.gameObject.GetComponent<GM_ingamedemo>().mapeventbool;
+				mapeventbool=GM_ingame.pulse (_GMingame);
 			}
 			else
 			{

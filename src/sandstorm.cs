@@ -51,7 +51,7 @@ public class sandstorm : MonoBehaviour
             {
                 // Polls the game manager until an event starts; once latched, the local flag stays
                 // set until the fade-out clears it.
-                mapeventbool = _GMingame.GetComponent<GM_ingame>() ? _GMingame.GetComponent<GM_ingame>().mapeventbool : _GMingame.GetComponent<GM_ingamedemo>().mapeventbool;
+                mapeventbool = GM_ingame.pulse (_GMingame);
             }
             else
             {

@@ -37,7 +37,7 @@ public class stela : MonoBehaviour {
         {
             if (!mapeventbool)
             {
-                mapeventbool = _GMingame.GetComponent<GM_ingame>() ? _GMingame.GetComponent<GM_ingame>().mapeventbool : _GMingame.GetComponent<GM_ingamedemo>().mapeventbool;
+                mapeventbool = GM_ingame.pulse (_GMingame);
             }
             else
             {
