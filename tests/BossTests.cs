@@ -130,10 +130,7 @@ public class BossTests : SceneTest
 		Assert.Equal(count, Count(attack + "(Clone)"));
 		Engine.Frame();
 		GameObject hit = Find(attack + "(Clone)");
-		int hp = creature.Hp, dmg = Dmg(hit);
-		Assert.True(dmg > 0);
-		Engine.Touch(player, hit);
-		Assert.Equal(hp - dmg, creature.Hp);
+		Hurts(hit);
 	}
 
 	[Theory]
@@ -153,9 +150,7 @@ public class BossTests : SceneTest
 			hit = Find("explosion(Clone)");
 			Engine.Frame();
 		}
-		int hp = creature.Hp, dmg = Dmg(hit);
-		Engine.Touch(player, hit);
-		Assert.Equal(hp - dmg, creature.Hp);
+		Hurts(hit);
 	}
 
 	[Fact]
@@ -169,9 +164,7 @@ public class BossTests : SceneTest
 		Engine.Frame(60);
 		GameObject laser = Find("laser(Clone)");
 		Engine.Frame();
-		int hp = creature.Hp;
-		Engine.Touch(player, laser);
-		Assert.Equal(hp - Dmg(laser), creature.Hp);
+		Hurts(laser);
 
 		for (int i = 0; i < 3; i++) Engine.Touch(player, king.gameObject);
 		Assert.Equal(3, creature.bossstackn);

@@ -35,10 +35,7 @@ public class HazardTests : SceneTest
 		GameObject hurts = null;
 		Until(() => Dmg(hurts = Find((thrown ?? hazard) + "(Clone)")) > 0, 600);
 		Engine.Frame();
-		int dmg = Dmg(hurts), hp = creature.Hp;
-		Assert.True(dmg > 0);
-		Engine.Touch(player, hurts);
-		Assert.Equal(hp - dmg, creature.Hp);
+		Hurts(hurts);
 	}
 
 	[Fact]
@@ -86,9 +83,7 @@ public class HazardTests : SceneTest
 		GameObject rock = null;
 		Until(() => Dmg(rock = Find("maprock(Clone)")) > 0, 600);
 		Engine.Frame();
-		int dmg = Dmg(rock), hp = creature.Hp;
-		Engine.Touch(player, rock);
-		Assert.Equal(hp - dmg, creature.Hp);
+		Hurts(rock);
 	}
 
 	[Fact]

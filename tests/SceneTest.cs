@@ -117,6 +117,15 @@ public abstract class SceneTest
 
 	protected static int Dmg(GameObject g) { return g ? (int)((dynamic)g.GetComponent<MonoBehaviour>()).Dmg : 0; }
 
+	// The creature touched by hit loses hit's damage, which is above 0.
+	protected void Hurts(GameObject hit)
+	{
+		int hp = creature.Hp, dmg = Dmg(hit);
+		Assert.True(dmg > 0);
+		Engine.Touch(player, hit);
+		Assert.Equal(hp - dmg, creature.Hp);
+	}
+
 	protected static void Tokens()
 	{
 		for (int i = 0; i < 8; i++) Engine.Prefab("Prefabs/effect/exp_" + i, typeof(SpriteRenderer), typeof(uidie));
