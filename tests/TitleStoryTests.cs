@@ -132,11 +132,7 @@ public class TitleStoryTests : SceneTest
 	[Fact]
 	public void J5_SlotPreviewsDrawTheSavedCreatureAndLevel()
 	{
-		PlayerPrefs.SetInt("datanumber", 1);
-		PlayerPrefs.SetInt("stage_1", 4);
-		PlayerPrefs.SetInt("monster_1", 1);
-		PlayerPrefs.SetInt("evolution_1", 6);
-		PlayerPrefs.SetInt("level_1", 9);
+		Slot(4, 1, 9, 6);
 		loadmonster2 slot1 = Add<loadmonster2>("slot1", typeof(SpriteRenderer));
 		slot1.bat_6 = new Sprite();
 		loadmonster3 slot3 = Add<loadmonster3>("slot3", typeof(SpriteRenderer));
