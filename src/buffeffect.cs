@@ -27,7 +27,7 @@ public class buffeffect : MonoBehaviour {
 		// a starts at 0, so the sprite is invisible when spawned.
 		spriteRenderer.color = new Color (1, 1, 1, a);
 		
-		// posy is the prefab's y. Update rewrites the whole position as (0, posy) every frame.
+		// posy is the prefab's y. Update keeps x and rewrites y as posy every frame.
 		posy = transform.localPosition.y;
 		
 		if (transform.parent.name == "0_Monster") {
@@ -145,7 +145,7 @@ public class buffeffect : MonoBehaviour {
 		}
 
 		spriteRenderer.color = new Color (1, 1, 1, a);
-		transform.localPosition = new Vector2 (0, posy);
+		transform.localPosition = new Vector2 (transform.localPosition.x, posy);
 		
 		// Alpha only goes negative in the fade-out phase, so the icon is destroyed there.
 		if (a <0) {

@@ -29,10 +29,12 @@ public class centerballoon : MonoBehaviour {
 		
 		else if (transform.localScale.x > 0.1f)
 		{
-			transform.Translate(0f, -0.5f, 0f);
-			leftballoonscale -= 0.2f;
-			// Shrinking by 0.2 from 1 would reach about -0.2 after the fifth step, so it is held
-			// at 0 to avoid a flipped balloon.
+			// Moves back 2.5 per unit of scale lost, as growing moved out, so a balloon shrunk
+			// half grown still returns to where it started.
+			float shrink = leftballoonscale < 0.2f ? leftballoonscale : 0.2f;
+			transform.Translate(0f, -2.5f * shrink, 0f);
+			leftballoonscale -= shrink;
+			// Held at 0 to avoid a flipped balloon.
 			if (leftballoonscale < 0)
 			{
 				leftballoonscale = 0;

@@ -830,7 +830,8 @@ public class enermy : MonoBehaviour {
                 }
             }
         }
-        if(hemorrhagebool) {
+        // An enemy that the poison has just killed bleeds no more, so it dies once.
+        if(hemorrhagebool && Hp > 0) {
             hemorrhagetime += Time.deltaTime;
             // Bleeding uses its own timer, ticking every 1.3 seconds for 5 ticks, independent of
             // poison. Both can run at once.

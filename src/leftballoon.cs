@@ -27,10 +27,11 @@ public class leftballoon : MonoBehaviour {
 		}
 		else if (transform.localScale.x > 0.1f)
 		{
-			transform.Translate(-0.5f, -0.5f, 0f);
-			// This version has no floor at 0, so the last shrink step can leave a small negative
-			// scale.
-			leftballoonscale -= 0.2f;
+			// Moves back 2.5 per unit of scale lost, as growing moved out, and stops at scale 0, so
+			// a balloon shrunk half grown still returns to where it started.
+			float shrink = leftballoonscale < 0.2f ? leftballoonscale : 0.2f;
+			transform.Translate(-2.5f * shrink, -2.5f * shrink, 0f);
+			leftballoonscale -= shrink;
 			transform.localScale = new Vector3(leftballoonscale, leftballoonscale, 1f);
 		}
 	}

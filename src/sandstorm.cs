@@ -105,9 +105,9 @@ public class sandstorm : MonoBehaviour
                         }
 
                         coltime += Time.deltaTime;
-                        // Every 0.3 s the collider toggles between zero and full size; each regrow
-                        // is a fresh overlap, so the monster can be hit again.
-                        if (coltime > 0.3f)
+                        // Every 0.3 s while the drift lasts the collider toggles between zero and
+                        // full size; each regrow is a fresh overlap, so the monster can be hit again.
+                        if (abool && coltime > 0.3f)
                         {
                             if (boxbool)
                             {

@@ -152,8 +152,7 @@ public class stageboss : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The sprite swaps back on release, and only then is the skill balloon created, so a press
-	/// dragged off the button does not open it.
+	/// The sprite swaps back on release, and only then is the skill balloon created.
 	/// </summary>
 	public void OnMouseUp()
 	{

@@ -268,6 +268,8 @@ public class story_text : MonoBehaviour {
                 textnum = 4;
                 texts = string.Empty;
                 n = 0;
+                // Reset so time spent on page 3 does not cut the 9 second egg delay.
+                gametime = 0f;
                 // A monster value outside 0 to 2 leaves the text and length unchanged from the
                 // previous page.
                 if (monster == 0)

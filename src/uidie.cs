@@ -308,7 +308,8 @@ public class uidie : MonoBehaviour {
 
 				else{
 					Exp = PlayerPrefs.GetInt("exp_"+datan) ;
-					Exp += exp;
+					// Held at the largest int, so a huge total never wraps round to a negative one.
+					Exp = (int)System.Math.Min((long)Exp + exp, int.MaxValue);
 					PlayerPrefs.SetInt("exp_"+datan ,Exp);
 
 					GameObject effect = Instantiate(expeffect, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity) as GameObject;

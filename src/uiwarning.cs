@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Warning banner that pulses between grey and white, fades out from 3 to 5 seconds, then spawns
+/// Warning banner that pulses between grey and white, fades out from 3 seconds, then spawns
 /// the vs banner.
 /// </summary>
 public class uiwarning : MonoBehaviour {
@@ -34,12 +34,12 @@ public class uiwarning : MonoBehaviour {
 			pm = true;
 		}
 		
-		if (gametime > 3 && gametime < 5) {
+		if (gametime > 3) {
 			a  -= 0.03f;
 		}
 		
-		// Alpha falls 0.03 per frame only within the time window; if the frame rate is low it may
-		// not reach zero before 5 seconds and the banner then stays.
+		// Alpha falls 0.03 per frame from 3 seconds on, gone by about 3.6 seconds at 60 fps; at a
+		// lower frame rate it takes longer but still reaches zero.
 		if (a <= 0) {
 			GameObject _vs = Resources.Load ("Prefabs/UI/vs") as GameObject;
 			GameObject Instance = Instantiate(_vs,new Vector3(0,4.9f,-4), Quaternion.identity) as GameObject;

@@ -76,6 +76,12 @@ public class BossTests : SceneTest
 		Engine.Frame(60 * 10);
 		Assert.Single(Children(gm._boss));
 		Assert.Empty(Children(gm._enermy));
+
+		// At 10 frames a second the warning still fades out and hands over to vs.
+		warning = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/UI/warning"), new Vector3(0, 0, -4), Quaternion.identity);
+		Engine.Frame(100, 0.1f);
+		Assert.False(warning);
+		Assert.Equal(2, Count("vs(Clone)"));
 	}
 
 	[Fact]

@@ -58,6 +58,22 @@ public class HazardTests : SceneTest
 		Assert.Empty(Children(gm._mapevent.transform));
 	}
 
+	[Fact]
+	public void J18_TheSandstormCannotHitOnceItsDriftEnds()
+	{
+		Player(3, 0, 100);
+		Hazard("sandstorm", typeof(sandstorm));
+		Manager(player);
+		GameObject storm = null;
+		Until(() => (storm = Find("sandstorm(Clone)")) && storm.GetComponent<SpriteRenderer>().color.a < 1, 1500);
+		Until(() => storm.GetComponent<SpriteRenderer>().color.a >= 1);
+		// At this frame rate the drift's end falls on a frame where the collider would regrow.
+		Engine.Frame(30, 0.17f);
+		Engine.Frame(20);
+		Assert.True(storm.GetComponent<SpriteRenderer>().color.a < 1);
+		Assert.Equal(0f, storm.GetComponent<BoxCollider2D>().size.x);
+	}
+
 	// The demo level's manager, tagged as the level's is, with its holders; it presets the stats before the creature reads them.
 	static GM_ingamedemo Demo()
 	{

@@ -389,6 +389,17 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
+	public void J15_ATokenNeverWrapsTheSavedExpRoundToANegativeTotal()
+	{
+		Slot(1);
+		Tokens();
+		PlayerPrefs.SetInt("exp_1", 2100000000);
+		UnityEngine.Object.Instantiate(Resources.Load("Prefabs/effect/exp_7"), new Vector3(0, 0, -3), Quaternion.identity);
+		Until(() => Count("exp_7(Clone)") == 0, 600);
+		Assert.Equal(int.MaxValue, Pref("exp_1"));
+	}
+
+	[Fact]
 	public void J15_TheBarFlashesShowTheSavedFill()
 	{
 		Slot(1);

@@ -76,6 +76,12 @@ public class SelectTests : SceneTest
 		Assert.Equal(2, Pref("monster_1"));
 		Assert.True(left.transform.localScale.x < 0.1f);
 		Assert.True(right.transform.localScale.x > 0);
+
+		// Deselected half grown, the ghost's balloon shrinks back along the path it grew.
+		Engine.Tap(slimeButton);
+		Engine.Frame(10);
+		Assert.True(right.transform.localScale.x < 0.5f);
+		Assert.Equal(-2.5f * right.transform.localScale.x, right.transform.localPosition.x, 3);
 	}
 
 	[Fact]

@@ -185,7 +185,8 @@ public class TitleStoryTests : SceneTest
 		for (int p = 1; p <= 3; p++)
 		{
 			Until(() => box.isTrigger);
-			Engine.Frame();
+			// The reader lingers 6 s on page 3; the egg still gets its full 9 s.
+			Engine.Frame(p == 3 ? 6 * 60 : 1);
 			Assert.Equal(1, Count("storyskip(Clone)"));
 			Engine.Tap(page.gameObject);
 			Assert.Equal(0, Count("storyskip(Clone)"));
@@ -198,6 +199,8 @@ public class TitleStoryTests : SceneTest
 		Engine.Frame();
 		Assert.NotNull(holder.transform.FindChild("1_babyghost(Clone)"));
 		Assert.Equal(2f, holder.transform.localScale.x);
+		Engine.Frame(8 * 60);
+		Assert.Contains("you do not know.", page.text);
 
 		Until(() => box.isTrigger, 1000);
 		Assert.Contains("Tiny Ghost was born!", page.text);
