@@ -29,16 +29,11 @@ public class centerballoon : MonoBehaviour {
 		
 		else if (transform.localScale.x > 0.1f)
 		{
-			// Moves back 2.5 per unit of scale lost, as growing moved out, so a balloon shrunk
-			// half grown still returns to where it started.
+			// Moves back 2.5 per unit of scale lost, as growing moved out, and stops at scale 0, so
+			// a balloon shrunk half grown still returns to where it started.
 			float shrink = leftballoonscale < 0.2f ? leftballoonscale : 0.2f;
 			transform.Translate(0f, -2.5f * shrink, 0f);
 			leftballoonscale -= shrink;
-			// Held at 0 to avoid a flipped balloon.
-			if (leftballoonscale < 0)
-			{
-				leftballoonscale = 0;
-			}
 			transform.localScale = new Vector3(leftballoonscale, leftballoonscale, 1f);
 		}
 	}

@@ -27,15 +27,13 @@ public class rightballoon : MonoBehaviour {
         else
         {
             // Shrinks four times faster than it grows (0.2 against 0.05 per frame), and moves back
-            // 2.5 per unit of scale lost, as growing moved out, so it closes in a few frames where
-            // it started, even when deselected half grown.
+            // 2.5 per unit of scale lost, as growing moved out, and stops at scale 0, so it closes
+            // in a few frames where it started, even when deselected half grown.
             if (transform.localScale.x > 0.1f)
             {
                 float shrink = leftballoonscale < 0.2f ? leftballoonscale : 0.2f;
                 transform.Translate(2.5f * shrink, -2.5f * shrink, 0f);
                 leftballoonscale -= shrink;
-                // Clamped at zero so a negative scale never flips the sprite.
-                if (leftballoonscale < 0f) { leftballoonscale = 0f; }
                 transform.localScale = new Vector3(leftballoonscale, leftballoonscale, 1f);
             }            
         }
