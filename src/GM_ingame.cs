@@ -397,11 +397,11 @@ public class GM_ingame : MonoBehaviour
 		 	GameObject ingamehp = Instantiate(bossstate, new Vector3( 2.2f, 4.7f, -3f),Quaternion.identity) as GameObject;
 			ingamehp.transform.parent = _ui;
 		
-        	GameObject hero1 = Instantiate(hero, new Vector3(0f, -7f, -2f) ,Quaternion.identity) as GameObject;
+        	Instantiate(hero, new Vector3(0f, -7f, -2f) ,Quaternion.identity);
 		}
 		if(PlayerPrefs.GetInt("tutorial") == 1){
 			PlayerPrefs.SetInt("tutorialnum",1);
-        	GameObject tut = Instantiate(tutorial, new Vector3(0 ,0 , -4f) ,Quaternion.identity) as GameObject;
+        	Instantiate(tutorial, new Vector3(0 ,0 , -4f) ,Quaternion.identity);
 		}
 		
 		// Unity's integer Random.Range excludes the maximum, so the first key and box appear after
@@ -462,7 +462,7 @@ public class GM_ingame : MonoBehaviour
 			}
 
 
-        	GameObject testobj1 = Instantiate(bubble, new Vector3( bubblex, bubbley, -2f),Quaternion.identity) as GameObject;
+        	Instantiate(bubble, new Vector3( bubblex, bubbley, -2f),Quaternion.identity);
 			gametime = 0;
 		}
 		keytime = keytime + Time.deltaTime;
@@ -472,7 +472,7 @@ public class GM_ingame : MonoBehaviour
 			keyx = Random.Range(-25,25)*0.1f;
 			keyy = Random.Range(-35,30)*0.1f;
 			
-        	GameObject testobj2 = Instantiate(key, new Vector3( keyx, keyy, -0.5f),Quaternion.identity) as GameObject;
+        	Instantiate(key, new Vector3( keyx, keyy, -0.5f),Quaternion.identity);
 			keytime = 0;
 			keyran = Random.Range(60,120);	
 		}
@@ -480,7 +480,7 @@ public class GM_ingame : MonoBehaviour
 			boxx = Random.Range(-25,25)*0.1f;
 			boxy = Random.Range(-35,30)*0.1f;
 			
-        	GameObject testobj3 = Instantiate(box, new Vector3( boxx, boxy, -0.5f),Quaternion.identity) as GameObject;
+        	Instantiate(box, new Vector3( boxx, boxy, -0.5f),Quaternion.identity);
 			boxtime = 0;
 			boxran = Random.Range(60,120);
 			
@@ -651,8 +651,8 @@ public class GM_ingame : MonoBehaviour
 		if(warningbool){
 			// Shows the dark overlay and warning banner once, just before the boss, and sets the
 			// key that the boss check below reads.
-			GameObject blackimg = Instantiate(black, new Vector3(0,0,-3.5f), Quaternion.identity) as GameObject;
-			GameObject warnimg = Instantiate(warning, new Vector3(0,1,-4), Quaternion.identity) as GameObject;
+			Instantiate(black, new Vector3(0,0,-3.5f), Quaternion.identity);
+			Instantiate(warning, new Vector3(0,1,-4), Quaternion.identity);
 			warningbool = false;
 			PlayerPrefs.SetInt("bossbool", 1);
 		}

@@ -129,7 +129,7 @@ public class GM_ingamedemo : MonoBehaviour {
 			// spawns in Update.
 			GameObject Bossstate_ = (GameObject)Instantiate (Bossstate, new Vector3 (2.2f, 4.7f, 0), Quaternion.identity);
 			Bossstate_.transform.parent = _ui;
-			GameObject hero_ = (GameObject)Instantiate (hero, new Vector3 (0, -7, -2), Quaternion.identity);
+			Instantiate (hero, new Vector3 (0, -7, -2), Quaternion.identity);
 		}
 
 		// When the tutorial flag is set, it is consumed so it shows once. The game is paused with
@@ -137,7 +137,7 @@ public class GM_ingamedemo : MonoBehaviour {
 		// something resets the scale.
 		if (PlayerPrefs.GetInt ("tutorial") == 1) {
 			PlayerPrefs.SetInt ("tutorialnum", 1);
-			GameObject tutorial_ = (GameObject)Instantiate (tutorial, new Vector3 (0, 0, -4), Quaternion.identity);
+			Instantiate (tutorial, new Vector3 (0, 0, -4), Quaternion.identity);
 			PlayerPrefs.SetInt ("tutorial", 0);
 			Time.timeScale = 0;
 		}
@@ -201,7 +201,7 @@ public class GM_ingamedemo : MonoBehaviour {
 			} else if (bubbleran == 4) {
 				bubble = mpbubble_1;
 			}
-			GameObject bubble_ = (GameObject)Instantiate (bubble, new Vector3 (bubblex, bubbley, -2), Quaternion.identity);
+			Instantiate (bubble, new Vector3 (bubblex, bubbley, -2), Quaternion.identity);
 
 			gametime = 0;
 		}
@@ -210,14 +210,14 @@ public class GM_ingamedemo : MonoBehaviour {
 		if (keytime > keyran) {
 			keyx = Random.Range (-25, 25) * 0.1f;
 			keyy = Random.Range (-35, 30) * 0.1f;
-			GameObject key_ = (GameObject)Instantiate (key, new Vector3 (keyx, keyy, 0), Quaternion.identity);
+			Instantiate (key, new Vector3 (keyx, keyy, 0), Quaternion.identity);
 			keytime = 0;
 			keyran = Random.Range (60, 120);
 		}
 		if (boxtime > boxran) {
 			boxx = Random.Range (-25, 25) * 0.1f;
 			boxy = Random.Range (-35, 30) * 0.1f;
-			GameObject box_ = (GameObject)Instantiate (box, new Vector3 (boxx, boxy, 0), Quaternion.identity);
+			Instantiate (box, new Vector3 (boxx, boxy, 0), Quaternion.identity);
 			boxtime = 0;
 			boxran = Random.Range (60, 120);
 		}
@@ -797,9 +797,9 @@ public class GM_ingamedemo : MonoBehaviour {
 			// itself.
 			if (warningbool) {
 				GameObject black = (GameObject)Resources.Load ("Prefabs/UI/black");
-				GameObject black_ = (GameObject)Instantiate (black, new Vector3 (0, 0, -3.5f), Quaternion.identity);
+				Instantiate (black, new Vector3 (0, 0, -3.5f), Quaternion.identity);
 				GameObject warning = (GameObject)Resources.Load ("Prefabs/UI/warning");
-				GameObject warning_ = (GameObject)Instantiate (warning, new Vector3 (0, 1, -4), Quaternion.identity);
+				Instantiate (warning, new Vector3 (0, 1, -4), Quaternion.identity);
 				warningbool = false;
 				PlayerPrefs.SetInt ("bossbool", 1);
 

@@ -415,7 +415,7 @@ public class boss : MonoBehaviour {
 				// (about 72% of 4000). The timer keeps running above that, so the first heal can
 				// fire on the frame Hp drops.
 				if(skill1time > 7 && Hp <= 2900) {
-					GameObject Reg = Instantiate(reg, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+					Instantiate(reg, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 					Hp += 100;
 					skill1time = 0;
 				}
@@ -495,7 +495,7 @@ public class boss : MonoBehaviour {
 					}
 				}
 				if(swamptime > 11){
-					GameObject Swamp = Instantiate(swamp, new Vector3(0, 1, 0), Quaternion.identity) as GameObject;
+					Instantiate(swamp, new Vector3(0, 1, 0), Quaternion.identity);
 					swamptime = 0;
 				}
 			}
@@ -504,14 +504,14 @@ public class boss : MonoBehaviour {
 				blizzardtime += Time.deltaTime;
 				if(Hp > (int)(Maxhp * 0.2f)) {
 					if(bubbletime > 10) {
-						GameObject Bubble = Instantiate(bubble, new Vector3(enermyx, enermyy + 1.5f, -3), Quaternion.identity) as GameObject;
+						Instantiate(bubble, new Vector3(enermyx, enermyy + 1.5f, -3), Quaternion.identity);
 						PlayerPrefs.SetInt("bossskillstartnumber",1);
 						bubbletime = 0;
 					}
 				}
 				else {
 					if(bubbletime > 10) {
-						GameObject Bubble = Instantiate(bubble, new Vector3(enermyx, enermyy + 1.5f, -3), Quaternion.identity) as GameObject;
+						Instantiate(bubble, new Vector3(enermyx, enermyy + 1.5f, -3), Quaternion.identity);
 						PlayerPrefs.SetInt("bossskillstartnumber",2);
 						bubbletime = 0;
 					}
@@ -614,7 +614,7 @@ public class boss : MonoBehaviour {
 				if(PlayerPrefs.GetInt("bosstriple") == 1) {
 					skill2time += Time.deltaTime;
 					if(skill2time > 0.7f) {
-						GameObject BossTriple = Instantiate(bosstriple, new Vector3((float)pos2x, (float)pos2y,-3), Quaternion.identity) as GameObject;
+						Instantiate(bosstriple, new Vector3((float)pos2x, (float)pos2y,-3), Quaternion.identity);
 						skill2time = 0f;
 					}
 				}
@@ -852,7 +852,7 @@ public class boss : MonoBehaviour {
 						skill2time += Time.deltaTime;
 						skill3time += Time.deltaTime;
 						if(skill2time > 1) {
-							GameObject Laser = Instantiate(laser, new Vector3(-0.35f, 2.8f, -3), Quaternion.identity) as GameObject;
+							Instantiate(laser, new Vector3(-0.35f, 2.8f, -3), Quaternion.identity);
 							skill2time = 0f;
 						}
 						if(skill3time > 10){
@@ -875,7 +875,7 @@ public class boss : MonoBehaviour {
 					else {
 						if(herotext == 1) {
 							herotext = 0;
-							GameObject hero = Instantiate(herostory, new Vector3(0, -4.52f ,-5), Quaternion.identity) as GameObject;
+							Instantiate(herostory, new Vector3(0, -4.52f ,-5), Quaternion.identity);
 						}
 					}
 				}
@@ -1028,7 +1028,7 @@ public class boss : MonoBehaviour {
 		if(poisoningbool) {
 			poisontime += Time.deltaTime;
 			if(poisontime > 1.1f) {
-				GameObject Poison = Instantiate(poison, new Vector3(enermyx, enermyy + 0.1f, -3), Quaternion.identity) as GameObject;
+				Instantiate(poison, new Vector3(enermyx, enermyy + 0.1f, -3), Quaternion.identity);
 				if(!invinciblebool){
 					Hp -= poisondmg;
 				}
@@ -1045,7 +1045,7 @@ public class boss : MonoBehaviour {
 		if(hemorrhagebool) {
 			hemorrhagetime += Time.deltaTime;
 			if(hemorrhagetime > 1.3f) {
-				GameObject Hemorrhage = Instantiate(hemorrhage, new Vector3(enermyx, enermyy + 0.1f, -3), Quaternion.identity) as GameObject;
+				Instantiate(hemorrhage, new Vector3(enermyx, enermyy + 0.1f, -3), Quaternion.identity);
 				if(!invinciblebool){
 					Hp -= hemorrhagedmg;
 				}
@@ -1154,7 +1154,7 @@ public class boss : MonoBehaviour {
 				enermykill = PlayerPrefs.GetInt("enermykill");
 				enermykill++;
 				PlayerPrefs.SetInt("enermykill", enermykill);
-				GameObject Die = Instantiate(die, new Vector3(enermyx, enermyy,-3), Quaternion.identity) as GameObject;
+				Instantiate(die, new Vector3(enermyx, enermyy,-3), Quaternion.identity);
 				// Range(1,4) gives 1 to 3, so the energy reward is multiplied by 1, 2 or 3.
 				Energyran = UnityEngine.Random.Range(1,4);
 				if(Energyran == 1) {
@@ -1168,7 +1168,7 @@ public class boss : MonoBehaviour {
 				}
 				// Rewards are spawned before Destroy. Both spawn methods consume Energy and Exp as
 				// they count them out.
-				GameObject StageClear = Instantiate(stageclear, new Vector3(0 , 0, -4), Quaternion.identity) as GameObject;
+				Instantiate(stageclear, new Vector3(0 , 0, -4), Quaternion.identity);
 				Energycreate();
 				Expcreate();
 				Destroy(this.gameObject);
@@ -1248,28 +1248,28 @@ public class boss : MonoBehaviour {
 				}
 				if(attackskill == 0) {
 					if(monster == 0) {
-						GameObject Attack = Instantiate(attack, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+						Instantiate(attack, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 						}
 					else if(monster == 1) {
-						GameObject BatAttack = Instantiate(batattack, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+						Instantiate(batattack, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 						}
 					else if(monster == 2) {
-						GameObject GhostAttack = Instantiate(ghostattack, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+						Instantiate(ghostattack, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 						}
 					Pain = (int)(other.gameObject.GetComponent<monster>().Dmg * dmgran) - Arm;
 				}
 				else if(attackskill == 1) {
-					GameObject Scar = Instantiate(scar, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+					Instantiate(scar, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 					Pain = (int)(other.gameObject.GetComponent<monster>().Dmg * dmgran) + other.gameObject.GetComponent<monster>().Dex*3 - Arm;
 					hemorrhagebool = true;
 					hemorrhagedmg = other.gameObject.GetComponent<monster>().hemorrhagedmg;
 				}
 				else if(attackskill == 2) {
-					GameObject Smash = Instantiate(smash, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+					Instantiate(smash, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 					Pain = (int)(other.gameObject.GetComponent<monster>().Dmg * dmgran) + other.gameObject.GetComponent<monster>().Str*5 - Arm;
 				}
 				else if(attackskill == 3) {
-					GameObject TripleAttack = Instantiate(tripleattack, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+					Instantiate(tripleattack, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 					Pain = (int)(other.gameObject.GetComponent<monster>().Dmg * dmgran) + other.gameObject.GetComponent<monster>().Str*3 + other.gameObject.GetComponent<monster>().Dex*3 - Arm;
 				}
 				else if(attackskill == 4) {
@@ -1280,7 +1280,7 @@ public class boss : MonoBehaviour {
 					stunbool = true;
 				}
 				else if(attackskill == 5) {
-					GameObject StackExplosion = Instantiate(stackexplosion, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+					Instantiate(stackexplosion, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 					Pain = (int)(other.gameObject.GetComponent<monster>().Dmg * dmgran) + other.gameObject.GetComponent<monster>().Str*5 + other.gameObject.GetComponent<monster>().Dex*5;
 					attackskill = 0;
 				}
@@ -1385,7 +1385,7 @@ public class boss : MonoBehaviour {
 				dmgtextcreate();
 			}
 			else if(other.transform.name == "tornado(Clone)") {
-				GameObject TornadoAttack = Instantiate(tornadoattack, new Vector3(enermyx, enermyy, -4), Quaternion.identity) as GameObject;
+				Instantiate(tornadoattack, new Vector3(enermyx, enermyy, -4), Quaternion.identity);
 				Pain = other.gameObject.GetComponent<tornado>().Dmg;
 				vibration = true;
 				PlayerPrefs.SetInt("bossdmgcolor",1);
@@ -1468,23 +1468,23 @@ public class boss : MonoBehaviour {
 	void Energycreate() {
 		while(Energy >= 10000) {
 			Energy -= 10000;
-			GameObject Energy_4 = Instantiate(energy_4, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+			Instantiate(energy_4, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 		}
 		while(Energy >= 1000) {
 			Energy -= 1000;
-			GameObject Energy_3 = Instantiate(energy_3, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+			Instantiate(energy_3, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 		}
 		while(Energy >= 100) {
 			Energy -= 100;
-			GameObject Energy_2 = Instantiate(energy_2, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+			Instantiate(energy_2, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 		}
 		while(Energy >= 10) {
 			Energy -= 10;
-			GameObject Energy_1 = Instantiate(energy_1, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+			Instantiate(energy_1, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 		}
 		while(Energy >= 1) {
 			Energy -= 1;
-			GameObject Energy_0 = Instantiate(energy_0, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+			Instantiate(energy_0, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 		}
 	}
 
@@ -1495,35 +1495,35 @@ public class boss : MonoBehaviour {
 	void Expcreate() {
 		while(Exp >= 100000000){
 			Exp -= 100000000;
-			GameObject Exp_7 = Instantiate(exp_7, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+			Instantiate(exp_7, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 		}
 		while(Exp >= 10000000){
 			Exp -= 10000000;
-			GameObject Exp_6 = Instantiate(exp_6, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+			Instantiate(exp_6, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 		}
 		while(Exp >= 1000000){
 			Exp -= 1000000;
-			GameObject Exp_5 = Instantiate(exp_5, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+			Instantiate(exp_5, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 		}
 		while(Exp >= 100000){
 			Exp -= 100000;
-			GameObject Exp_4 = Instantiate(exp_4, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+			Instantiate(exp_4, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 		}
 		while(Exp >= 10000){
 			Exp -= 10000;
-			GameObject Exp_3 = Instantiate(exp_3, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+			Instantiate(exp_3, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 		}
 		while(Exp >= 1000){
 			Exp -= 1000;
-			GameObject Exp_2 = Instantiate(exp_2, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+			Instantiate(exp_2, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 		}
 		while(Exp >= 100){
 			Exp -= 100;
-			GameObject Exp_1 = Instantiate(exp_1, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+			Instantiate(exp_1, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 		}
 		while(Exp >= 10){
 			Exp -= 10;
-			GameObject Exp_0 = Instantiate(exp_0, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+			Instantiate(exp_0, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
 		}
 	}
 }

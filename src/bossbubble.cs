@@ -234,7 +234,7 @@ public class bossbubble : MonoBehaviour {
 
 			}
 
-			GameObject bible = Instantiate (bubblepang, new Vector3 (this.transform.localPosition.x, this.transform.localPosition.y, -3f), Quaternion.identity) as GameObject;
+			Instantiate (bubblepang, new Vector3 (this.transform.localPosition.x, this.transform.localPosition.y, -3f), Quaternion.identity);
 
 			Destroy (this.gameObject);
 

@@ -184,7 +184,7 @@ public class bosspoison : MonoBehaviour {
         // The sound object is spawned only once per field.
         if (soundbool)
         {
-            GameObject _poisonsound = Instantiate(poisonsound, new Vector3(transform.localPosition.x, transform.localPosition.y, -3), Quaternion.identity) as GameObject;
+            Instantiate(poisonsound, new Vector3(transform.localPosition.x, transform.localPosition.y, -3), Quaternion.identity);
             soundbool = false;
         }
 

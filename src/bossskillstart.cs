@@ -255,25 +255,25 @@ public class bossskillstart : MonoBehaviour {
 	void Delete(){
 		PlayerPrefs.SetInt("bossskillnumber",skillnumber);
 		if(stage==1){
-			GameObject o = Instantiate(fire, new Vector3(enermyx,enermyy,-3),Quaternion.identity) as GameObject;
+			Instantiate(fire, new Vector3(enermyx,enermyy,-3),Quaternion.identity);
 		}else if(stage==2){
 			if(skillnumber == 1){
 				// dx and dy are a unit vector, so this spawns one unit from the start point toward
 				// the monster.
-				GameObject o = Instantiate(bossscar, new Vector3(enermyx+(float)(dx*1),enermyy+(float)(dy*1),-3),Quaternion.identity) as GameObject;
+				Instantiate(bossscar, new Vector3(enermyx+(float)(dx*1),enermyy+(float)(dy*1),-3),Quaternion.identity);
 			}else if(skillnumber == 2){
 				// Two tornadoes at fixed screen positions; bosstornado tells them apart by x being
 				// exactly -4 or 4.
-				GameObject o = Instantiate(bosstornado, new Vector3(-4f,5,-3),Quaternion.identity) as GameObject;
-				GameObject o2 = Instantiate(bosstornado, new Vector3(4f,5,-3),Quaternion.identity) as GameObject;
+				Instantiate(bosstornado, new Vector3(-4f,5,-3),Quaternion.identity);
+				Instantiate(bosstornado, new Vector3(4f,5,-3),Quaternion.identity);
 			}
 		}else if(stage ==3){
 			if(skillnumber == 1){
-				GameObject o = Instantiate(bosspoison, new Vector3(enermyx,enermyy,-3),Quaternion.identity) as GameObject;
+				Instantiate(bosspoison, new Vector3(enermyx,enermyy,-3),Quaternion.identity);
 			}else if(skillnumber == 2){
-				GameObject o = Instantiate(poisonfield, new Vector3(enermyx,enermyy,-3),Quaternion.identity) as GameObject;
+				Instantiate(poisonfield, new Vector3(enermyx,enermyy,-3),Quaternion.identity);
 			}else if(skillnumber == 3){
-				GameObject o = Instantiate(poisonfield, new Vector3(enermyx,enermyy,-3),Quaternion.identity) as GameObject;
+				Instantiate(poisonfield, new Vector3(enermyx,enermyy,-3),Quaternion.identity);
 			}
 		}else if(stage ==4){
 			if(skillnumber == 1){
@@ -312,16 +312,16 @@ public class bossskillstart : MonoBehaviour {
 			if(skillnumber==1){
 				// The stun prefab is mirrored on Y when the monster is to the left.
 				if(dx >=0){
-					GameObject o = Instantiate(bossstun, new Vector3(enermyx+(float)(dx*1),enermyy+(float)(dy*1),-3),Quaternion.identity) as GameObject;
+					Instantiate(bossstun, new Vector3(enermyx+(float)(dx*1),enermyy+(float)(dy*1),-3),Quaternion.identity);
 				}else{
-					GameObject o = Instantiate(bossstun, new Vector3(enermyx+(float)(dx*1),enermyy+(float)(dy*1),-3),Quaternion.Euler(new Vector3(0,180f,0))) as GameObject;
+					Instantiate(bossstun, new Vector3(enermyx+(float)(dx*1),enermyy+(float)(dy*1),-3),Quaternion.Euler(new Vector3(0,180f,0)));
 				}
 			}else if(skillnumber == 2){
-				GameObject o = Instantiate(lunge, new Vector3(enermyx,enermyy,-3),Quaternion.identity) as GameObject;
+				Instantiate(lunge, new Vector3(enermyx,enermyy,-3),Quaternion.identity);
 			}
 		}else if(stage == 8){
 			if(skillnumber==1){
-				GameObject o = Instantiate(bossearth, new Vector3(enermyx,enermyy-1,0),Quaternion.identity) as GameObject;
+				Instantiate(bossearth, new Vector3(enermyx,enermyy-1,0),Quaternion.identity);
 			}else if(skillnumber == 2){
 				// Spawns the first N stored lightning points; any other value spawns none.
 				lightningran = PlayerPrefs.GetInt("lightningnumber");
@@ -359,7 +359,7 @@ public class bossskillstart : MonoBehaviour {
 					Bosssmash = Instantiate(bosssmash, new Vector3(enermyx+(float)(dx*1),enermyy+(float)(dy*1),-3),Quaternion.identity) as GameObject;
 				}
 			}else if(skillnumber ==3){
-				GameObject o = Instantiate(aurablade, new Vector3(enermyx,enermyy,-3),Quaternion.identity) as GameObject;
+				Instantiate(aurablade, new Vector3(enermyx,enermyy,-3),Quaternion.identity);
 			}
 		}
 		// Destroys the wind-up in every case, including stage 10, which spawns nothing.

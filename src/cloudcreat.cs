@@ -18,7 +18,7 @@ public class cloudcreat : MonoBehaviour {
 		}
 
 		GameObject _cloud = Resources.Load("Prefabs/UI/cloud") as GameObject;
-		GameObject cloud = Instantiate(_cloud,new Vector3(4,y,-1),Quaternion.identity) as GameObject;
+		Instantiate(_cloud,new Vector3(4,y,-1),Quaternion.identity);
 
 	}
 	
@@ -35,7 +35,7 @@ public class cloudcreat : MonoBehaviour {
 				y = Random.Range (-650, 650) * 0.01f;}
 
 			GameObject _cloud = Resources.Load("Prefabs/UI/cloud") as GameObject;
-			GameObject cloud = Instantiate(_cloud,new Vector3(4,y,-1),Quaternion.identity) as GameObject;
+			Instantiate(_cloud,new Vector3(4,y,-1),Quaternion.identity);
 			
 			gametime = 0;
 		}

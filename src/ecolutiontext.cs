@@ -188,8 +188,7 @@ public class ecolutiontext : MonoBehaviour {
 			}else if(n == monstertext2size){
 				// When the second message finishes, the skip button appears once and isTrigger
 				// becomes the flag that enables clicking.
-				GameObject clone;
-				clone = Instantiate(skip , new Vector3 (2.53f, -4.82f, -5f), Quaternion.identity)as GameObject;
+				Instantiate(skip , new Vector3 (2.53f, -4.82f, -5f), Quaternion.identity);
 				boxcollider.isTrigger = true;
 				n ++;
 			}

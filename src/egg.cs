@@ -43,10 +43,10 @@ public class egg : MonoBehaviour {
         monster = PlayerPrefs.GetInt("monster_" + datan.ToString());
         
         GameObject eggbreak = Resources.Load("Prefabs/UI/eggbreak") as GameObject;
-        GameObject obj3 = Instantiate(eggbreak, new Vector3(0f, 0f, -1f), Quaternion.identity) as GameObject;
+        Instantiate(eggbreak, new Vector3(0f, 0f, -1f), Quaternion.identity);
 
         GameObject highlight = Resources.Load("Prefabs/UI/highlight") as GameObject;
-        GameObject obj4 = Instantiate(highlight, new Vector3(0f, 0f, -2f), Quaternion.identity) as GameObject;
+        Instantiate(highlight, new Vector3(0f, 0f, -2f), Quaternion.identity);
 
         if (monster == 0)
         {

@@ -117,7 +117,7 @@ public class endingstory : MonoBehaviour {
 				else if (n == slimetext1size)
 				{
 					GameObject _stroyskip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
-					GameObject stroyskip_ = Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity) as GameObject;
+					Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity);
 					boxcollider.isTrigger = true;
 					n++;
 				}
@@ -142,7 +142,7 @@ public class endingstory : MonoBehaviour {
 				else if (n == slimetext2size)
 				{
 					GameObject _stroyskip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
-					GameObject stroyskip_ = Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity) as GameObject;
+					Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity);
 					boxcollider.isTrigger = true;
 					n++;
 				}
@@ -167,7 +167,7 @@ public class endingstory : MonoBehaviour {
 				else if (n == slimetext3size)
 				{
 					GameObject _stroyskip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
-					GameObject stroyskip_ = Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity) as GameObject;
+					Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity);
 					boxcollider.isTrigger = true;
 					n++;
 				}
@@ -193,7 +193,7 @@ public class endingstory : MonoBehaviour {
 				else if (n == battext1size)
 				{
 					GameObject _stroyskip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
-					GameObject stroyskip_ = Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity) as GameObject;
+					Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity);
 					boxcollider.isTrigger = true;
 					n++;
 				}
@@ -218,7 +218,7 @@ public class endingstory : MonoBehaviour {
 				else if (n == battext2size)
 				{
 					GameObject _stroyskip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
-					GameObject stroyskip_ = Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity) as GameObject;
+					Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity);
 					boxcollider.isTrigger = true;
 					n++;
 				}
@@ -243,7 +243,7 @@ public class endingstory : MonoBehaviour {
 				else if (n == battext3size)
 				{
 					GameObject _stroyskip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
-					GameObject stroyskip_ = Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity) as GameObject;
+					Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity);
 					boxcollider.isTrigger = true;
 					n++;
 				}
@@ -271,7 +271,7 @@ public class endingstory : MonoBehaviour {
 				else if (n == ghosttext1size)
 				{
 					GameObject _stroyskip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
-					GameObject stroyskip_ = Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity) as GameObject;
+					Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity);
 					boxcollider.isTrigger = true;
 					n++;
 				}
@@ -296,7 +296,7 @@ public class endingstory : MonoBehaviour {
 				else if (n == ghosttext2size)
 				{
 					GameObject _stroyskip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
-					GameObject stroyskip_ = Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity) as GameObject;
+					Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity);
 					boxcollider.isTrigger = true;
 					n++;
 				}
@@ -321,7 +321,7 @@ public class endingstory : MonoBehaviour {
 				else if (n == ghosttext3size)
 				{
 					GameObject _stroyskip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
-					GameObject stroyskip_ = Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity) as GameObject;
+					Instantiate(_stroyskip,new Vector3(2.45f,-4.4f,-5),Quaternion.identity);
 					boxcollider.isTrigger = true;
 					n++;
 				}

@@ -792,7 +792,7 @@ public class enermy : MonoBehaviour {
             // each tick, and after 5 ticks the effect stops and its counter resets for the next
             // application.
             if(poisontime > 1.1f) {
-                GameObject _poison = Instantiate(poison, new Vector3(enermyx, enermyy + 0.1f, -3), Quaternion.identity) as GameObject;
+                Instantiate(poison, new Vector3(enermyx, enermyy + 0.1f, -3), Quaternion.identity);
                 Hp -= poisondmg;
                 if(Hp - poisondmg <= 0) {
                     Expbool = true;
@@ -805,7 +805,7 @@ public class enermy : MonoBehaviour {
                     enermykill++;
                     PlayerPrefs.SetInt("enermykill", enermykill);
                     // 디아이 생성
-                    GameObject _enermydie = Instantiate(die, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+                    Instantiate(die, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
                     // 에너지 생성
                     Energyran = Random.Range(1, 4);
                     if(Energyran == 1) {
@@ -836,7 +836,7 @@ public class enermy : MonoBehaviour {
             // Bleeding uses its own timer, ticking every 1.3 seconds for 5 ticks, independent of
             // poison. Both can run at once.
             if(hemorrhagetime > 1.3f) {
-                GameObject _hemorrhage = Instantiate(hemorrhage, new Vector3(enermyx, enermyy + 0.1f, -3), Quaternion.identity) as GameObject;
+                Instantiate(hemorrhage, new Vector3(enermyx, enermyy + 0.1f, -3), Quaternion.identity);
                 Hp -= hemorrhagedmg;
                 if(Hp - hemorrhagedmg <= 0) {
                     Expbool = true;
@@ -849,7 +849,7 @@ public class enermy : MonoBehaviour {
                     enermykill++;
                     PlayerPrefs.SetInt("enermykill", enermykill);
                     // 디아이 생성
-                    GameObject _enermydie = Instantiate(die, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+                    Instantiate(die, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
                     // 에너지 생성
                     Energyran = Random.Range(1, 4);
                     if(Energyran == 1) {
@@ -965,18 +965,18 @@ public class enermy : MonoBehaviour {
                 // The monster types 0, 1 and 2 pick the hit effect. Any other type shows no effect
                 // but still takes damage.
                 if(monster == 0) {
-                    GameObject _attack = Instantiate(attack, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+                    Instantiate(attack, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
                 } else if(monster == 1) {
-                    GameObject _batattack = Instantiate(batattack, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+                    Instantiate(batattack, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
                 } else if(monster == 2) {
-                    GameObject _ghostattack = Instantiate(ghostattack, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+                    Instantiate(ghostattack, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
                 }
                 // 데미지 계산
                 Pain = (int)(other.gameObject.GetComponent<monster>().Dmg * dmgran) - Arm;
             }
             // 상처내기
             else if(attackskill == 1) {
-                GameObject _scar = Instantiate(scar, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+                Instantiate(scar, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
                 Pain = (int)(other.gameObject.GetComponent<monster>().Dmg * dmgran) + other.gameObject.GetComponent<monster>().Dex * 3 - Arm;
                 // Each scar hit re-arms bleeding and takes the attacker's current bleed damage.
                 // The tick count already reached is kept, not reset.
@@ -985,12 +985,12 @@ public class enermy : MonoBehaviour {
             }
             // 휘두르기
             else if(attackskill == 2) {
-                GameObject _smash = Instantiate(smash, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+                Instantiate(smash, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
                 Pain = (int)(other.gameObject.GetComponent<monster>().Dmg * dmgran) + other.gameObject.GetComponent<monster>().Str * 5 - Arm;
             }
             // 세번베기
             else if(attackskill == 3) {
-                GameObject _tripleattack = Instantiate(tripleattack, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+                Instantiate(tripleattack, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
                 Pain = (int)(other.gameObject.GetComponent<monster>().Dmg * dmgran) + other.gameObject.GetComponent<monster>().Str * 3 + other.gameObject.GetComponent<monster>().Dex * 3 - Arm;
             }
             // 스턴
@@ -1005,7 +1005,7 @@ public class enermy : MonoBehaviour {
             }
             // 스택폭발
             else if(attackskill == 5) {
-                GameObject _stackexplosion = Instantiate(stackexplosion, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+                Instantiate(stackexplosion, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
                 // Stack explosion also ignores armour. For example, Dmg 100, roll 1.0, Str 10 and
                 // Dex 10 give 100 + 50 + 50 = 200.
                 Pain = (int)(other.gameObject.GetComponent<monster>().Dmg * dmgran) + other.gameObject.GetComponent<monster>().Str * 5 + other.gameObject.GetComponent<monster>().Dex * 5;
@@ -1109,7 +1109,7 @@ public class enermy : MonoBehaviour {
         // 토네이튜(토네이도)에 맞으면?
         else if(other.transform.name == "tornado(Clone)") {
             // The tornado effect spawns at z -4, in front of the other hit effects at -3.
-            GameObject _tornadoattack = Instantiate(tornadoattack, new Vector3(enermyx, enermyy, -4), Quaternion.identity) as GameObject;
+            Instantiate(tornadoattack, new Vector3(enermyx, enermyy, -4), Quaternion.identity);
             Pain = other.gameObject.GetComponent<tornado>().Dmg;
             // 몬스터 진동
             vibration = true;
@@ -1157,7 +1157,7 @@ public class enermy : MonoBehaviour {
             enermykill++;
             PlayerPrefs.SetInt("enermykill", enermykill);
             // 디아이 생성
-            GameObject _enermydie = Instantiate(die, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+            Instantiate(die, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
             // 에너지 생성
             Energyran = Random.Range(1, 4);
             // The kill path applies a 1x, 2x or 3x energy multiplier before the split into
@@ -1222,23 +1222,23 @@ public class enermy : MonoBehaviour {
         // nothing.
         while(Energy >= 10000) {
             Energy -= 10000;
-            GameObject _energy_4 = Instantiate(energy_4, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+            Instantiate(energy_4, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
         }
         while(Energy >= 1000) {
             Energy -= 1000;
-            GameObject _energy_3 = Instantiate(energy_3, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+            Instantiate(energy_3, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
         }
         while(Energy >= 100) {
             Energy -= 100;
-            GameObject _energy_2 = Instantiate(energy_2, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+            Instantiate(energy_2, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
         }
         while(Energy >= 10) {
             Energy -= 10;
-            GameObject _energy_1 = Instantiate(energy_1, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+            Instantiate(energy_1, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
         }
         while(Energy >= 1) {
             Energy -= 1;
-            GameObject _energy_0 = Instantiate(energy_0, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+            Instantiate(energy_0, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
         }
     }
     /// <summary>
@@ -1249,35 +1249,35 @@ public class enermy : MonoBehaviour {
     void Expcreate() {
         while(Exp >= 100000000) {
             Exp -= 100000000;
-            GameObject _exp_7 = Instantiate(exp_7, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+            Instantiate(exp_7, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
         }
         while(Exp >= 10000000) {
             Exp -= 10000000;
-            GameObject _exp_6 = Instantiate(exp_6, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+            Instantiate(exp_6, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
         }
         while(Exp >= 1000000) {
             Exp -= 1000000;
-            GameObject _exp_5 = Instantiate(exp_5, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+            Instantiate(exp_5, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
         }
         while(Exp >= 100000) {
             Exp -= 100000;
-            GameObject _exp_4 = Instantiate(exp_4, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+            Instantiate(exp_4, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
         }
         while(Exp >= 10000) {
             Exp -= 10000;
-            GameObject _exp_3 = Instantiate(exp_3, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+            Instantiate(exp_3, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
         }
         while(Exp >= 1000) {
             Exp -= 1000;
-            GameObject _exp_2 = Instantiate(exp_2, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+            Instantiate(exp_2, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
         }
         while(Exp >= 100) {
             Exp -= 100;
-            GameObject _exp_1 = Instantiate(exp_1, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+            Instantiate(exp_1, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
         }
         while(Exp >= 10) {
             Exp -= 10;
-            GameObject _exp_0 = Instantiate(exp_0, new Vector3(enermyx, enermyy, -3), Quaternion.identity) as GameObject;
+            Instantiate(exp_0, new Vector3(enermyx, enermyy, -3), Quaternion.identity);
         }
     }
 }

@@ -199,8 +199,7 @@ public class evolutuinmonster : MonoBehaviour {
 		} else if (gametime < 5.6) {
 			// The flag keeps the sound to one instance across the frames of this window.
 			if(soundbool){
-				GameObject clone;
-				clone = Instantiate(evolsound , new Vector3(0, 0, -3), Quaternion.identity)as GameObject;
+				Instantiate(evolsound , new Vector3(0, 0, -3), Quaternion.identity);
 				soundbool = false;
 			}
 			spriteRenderer.sprite = two;

@@ -124,7 +124,7 @@ public class fireball : MonoBehaviour {
 		if(other.transform.name != "0_Monster"){
 
 			GameObject prefab = Resources.Load ("Prefabs/skill/fireeffect") as GameObject;
-			GameObject effect = Instantiate(prefab,new Vector3(explosionx, explosiony, -4f), Quaternion.identity) as GameObject;
+			Instantiate(prefab,new Vector3(explosionx, explosiony, -4f), Quaternion.identity);
 			Destroy(gameObject);
 		}
 	}

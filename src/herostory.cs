@@ -239,7 +239,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -273,7 +273,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -305,7 +305,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -337,7 +337,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -369,7 +369,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -401,7 +401,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -438,7 +438,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -470,7 +470,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -502,7 +502,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -534,7 +534,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -566,7 +566,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -598,7 +598,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -630,7 +630,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -666,7 +666,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -698,7 +698,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -730,7 +730,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -762,7 +762,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -794,7 +794,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -826,7 +826,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -858,7 +858,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 
@@ -889,7 +889,7 @@ public class herostory : MonoBehaviour {
 					GameObject _skip = Resources.Load ("Prefabs/UI/storyskip") as GameObject;
 
 
-					GameObject skip = Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity) as GameObject;
+					Instantiate (_skip, new Vector3 (2.45f, -5.3f, -5), Quaternion.identity);
 
 					boxcollider.isTrigger = true;
 

@@ -548,7 +548,7 @@ public class monster : MonoBehaviour {
             {
                 Exp -= MaxExp;
                 level++;
-                GameObject levelupins = Instantiate(levelup, new Vector3(monsterx+0.5f, monstery+0.5f,-4), Quaternion.identity) as GameObject;
+                Instantiate(levelup, new Vector3(monsterx+0.5f, monstery+0.5f,-4), Quaternion.identity);
                 MaxExp = level * level * level * 100;
             }
             //플레이어프리스
@@ -631,7 +631,7 @@ public class monster : MonoBehaviour {
                 Energy -= MaxEnergy;
                 point++;
                 GameObject upb = Resources.Load("Prefabs/UI/up") as GameObject;
-                GameObject upbins = Instantiate(upb, new Vector3(3, 5.6f,-4), Quaternion.identity) as GameObject;
+                Instantiate(upb, new Vector3(3, 5.6f,-4), Quaternion.identity);
                 accumulatepoint++;
                 MaxEnergy = accumulatepoint * 10;
             }
@@ -1113,7 +1113,7 @@ public class monster : MonoBehaviour {
                     // line is the one that explodes.
                     if (bossstackn>15)
                     {
-                        GameObject monstertbossstackexplo = Instantiate(bossstackexplo, new Vector3(transform.localPosition.x, transform.localPosition.y ,-3), Quaternion.identity) as GameObject;
+                        Instantiate(bossstackexplo, new Vector3(transform.localPosition.x, transform.localPosition.y ,-3), Quaternion.identity);
                         Pain = 30000;
                         bossstackn = 0;
                     }
@@ -1460,9 +1460,9 @@ public class monster : MonoBehaviour {
                     // Game over freezes time; Update timers and buffs stop since they use scaled
                     // deltaTime, and recorded kills are halved with integer division.
                     PlayerPrefs.SetInt("resultbutton", 0);
-                    GameObject youyou = Instantiate(you, new Vector3(-1.8f, 0.3f, -5.5f), Quaternion.identity) as GameObject;
-                    GameObject dieddd = Instantiate(die, new Vector3(1.3f, 0.3f, -5.5f), Quaternion.identity) as GameObject;
-                    GameObject blackkk = Instantiate(black,  new Vector3(0, 0, -5), Quaternion.identity) as GameObject;
+                    Instantiate(you, new Vector3(-1.8f, 0.3f, -5.5f), Quaternion.identity);
+                    Instantiate(die, new Vector3(1.3f, 0.3f, -5.5f), Quaternion.identity);
+                    Instantiate(black,  new Vector3(0, 0, -5), Quaternion.identity);
                     enermykill = PlayerPrefs.GetInt("enermykill");
                     enermykill /=2;
                     PlayerPrefs.SetInt("enermykill", enermykill);

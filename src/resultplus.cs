@@ -71,17 +71,17 @@ public class resultplus : MonoBehaviour {
 										// Each arrow marks a displayed value this stat affects;
 										// the coordinates are world positions matched to the
 										// result screen layout, and z = -4 draws them in front.
-										GameObject str1 = Instantiate (up, new Vector3 (-0.3f, -3.17f, -4f), Quaternion.identity) as GameObject;
-										GameObject str2 = Instantiate (up, new Vector3 (2.8f, -3.17f, -4f), Quaternion.identity) as GameObject;
-										GameObject str3 = Instantiate (up, new Vector3 (2.5f, -1.5f, -4f), Quaternion.identity) as GameObject;
+										Instantiate (up, new Vector3 (-0.3f, -3.17f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (2.8f, -3.17f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (2.5f, -1.5f, -4f), Quaternion.identity);
 								} else if (monster == 1) {
-										GameObject str1 = Instantiate (up, new Vector3 (-0.3f, -3.17f, -4f), Quaternion.identity) as GameObject;
-										GameObject str2 = Instantiate (up, new Vector3 (2.8f, -3.17f, -4f), Quaternion.identity) as GameObject;
-										GameObject str3 = Instantiate (up, new Vector3 (2.5f, -1.5f, -4f), Quaternion.identity) as GameObject;
+										Instantiate (up, new Vector3 (-0.3f, -3.17f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (2.8f, -3.17f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (2.5f, -1.5f, -4f), Quaternion.identity);
 								} else if (monster == 2) {
-										GameObject str1 = Instantiate (up, new Vector3 (-0.3f, -3.17f, -4f), Quaternion.identity) as GameObject;
-										GameObject str2 = Instantiate (up, new Vector3 (2.8f, -3.17f, -4f), Quaternion.identity) as GameObject;
-										GameObject str3 = Instantiate (up, new Vector3 (2.5f, -1.5f, -4f), Quaternion.identity) as GameObject;
+										Instantiate (up, new Vector3 (-0.3f, -3.17f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (2.8f, -3.17f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (2.5f, -1.5f, -4f), Quaternion.identity);
 								}
 						} else if (transform.name == "1_Dexplus") {
 								Dex = PlayerPrefs.GetInt ("dex_" + datan);
@@ -93,17 +93,17 @@ public class resultplus : MonoBehaviour {
 
 								PlayerPrefs.SetInt ("plus", 1);
 								if (monster == 0) {
-										GameObject dex1 = Instantiate (up, new Vector3 (2.81f, -3.17f, -4f), Quaternion.identity) as GameObject;
-										GameObject dex2 = Instantiate (up, new Vector3 (2.82f, -3.8f, -4f), Quaternion.identity) as GameObject;
+										Instantiate (up, new Vector3 (2.81f, -3.17f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (2.82f, -3.8f, -4f), Quaternion.identity);
 								} else if (monster == 1) {
 										// Only bats get a third Dex arrow at (-0.3, -3.17), so Dex
 										// affects one more shown value for this family.
-										GameObject dex1 = Instantiate (up, new Vector3 (-0.3f, -3.17f, -4f), Quaternion.identity) as GameObject;
-										GameObject dex2 = Instantiate (up, new Vector3 (2.81f, -3.17f, -4f), Quaternion.identity) as GameObject;
-										GameObject dex3 = Instantiate (up, new Vector3 (2.82f, -3.8f, -4f), Quaternion.identity) as GameObject;
+										Instantiate (up, new Vector3 (-0.3f, -3.17f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (2.81f, -3.17f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (2.82f, -3.8f, -4f), Quaternion.identity);
 								} else if (monster == 2) {
-										GameObject dex1 = Instantiate (up, new Vector3 (2.81f, -3.17f, -4f), Quaternion.identity) as GameObject;
-										GameObject dex2 = Instantiate (up, new Vector3 (2.82f, -3.8f, -4f), Quaternion.identity) as GameObject;
+										Instantiate (up, new Vector3 (2.81f, -3.17f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (2.82f, -3.8f, -4f), Quaternion.identity);
 								}
 						} else if (transform.name == "2_Intplus") {
 								Int = PlayerPrefs.GetInt ("int_" + datan);
@@ -115,18 +115,18 @@ public class resultplus : MonoBehaviour {
 
 								PlayerPrefs.SetInt ("plus", 2);
 								if (monster == 0) {
-										GameObject int1 = Instantiate (up, new Vector3 (2.5f, -2.4f, -4f), Quaternion.identity) as GameObject;
-										GameObject int2 = Instantiate (up, new Vector3 (-0.3f, -3.8f, -4f), Quaternion.identity) as GameObject;
+										Instantiate (up, new Vector3 (2.5f, -2.4f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (-0.3f, -3.8f, -4f), Quaternion.identity);
 								} else if (monster == 1) {
-										GameObject int1 = Instantiate (up, new Vector3 (2.5f, -2.4f, -4f), Quaternion.identity) as GameObject;
-										GameObject int2 = Instantiate (up, new Vector3 (-0.3f, -3.8f, -4f), Quaternion.identity) as GameObject;
+										Instantiate (up, new Vector3 (2.5f, -2.4f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (-0.3f, -3.8f, -4f), Quaternion.identity);
 								} else if (monster == 2) {
-										GameObject int1 = Instantiate (up, new Vector3 (2.5f, -2.4f, -4f), Quaternion.identity) as GameObject;
+										Instantiate (up, new Vector3 (2.5f, -2.4f, -4f), Quaternion.identity);
 										// Ghost Int adds an arrow at (-0.32, -3.17); the tiny x
 										// offsets keep arrows that share a spot from overlapping
 										// exactly.
-										GameObject int2 = Instantiate (up, new Vector3 (-0.31f, -3.8f, -4f), Quaternion.identity) as GameObject;
-										GameObject int3 = Instantiate (up, new Vector3 (-0.32f, -3.17f, -4f), Quaternion.identity) as GameObject;
+										Instantiate (up, new Vector3 (-0.31f, -3.8f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (-0.32f, -3.17f, -4f), Quaternion.identity);
 								}
 						} else if (transform.name == "3_Conplus") {
 								Con = PlayerPrefs.GetInt ("con_" + datan);
@@ -138,14 +138,14 @@ public class resultplus : MonoBehaviour {
 
 								PlayerPrefs.SetInt ("plus", 3);
 								if (monster == 0) {
-										GameObject con1 = Instantiate (up, new Vector3 (2.8f, -3.17f, -4f), Quaternion.identity) as GameObject;
-										GameObject con2 = Instantiate (up, new Vector3 (2.5f, -1.5f, -4f), Quaternion.identity) as GameObject;
+										Instantiate (up, new Vector3 (2.8f, -3.17f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (2.5f, -1.5f, -4f), Quaternion.identity);
 								} else if (monster == 1) {
-										GameObject con1 = Instantiate (up, new Vector3 (2.8f, -3.17f, -4f), Quaternion.identity) as GameObject;
-										GameObject con2 = Instantiate (up, new Vector3 (2.5f, -1.5f, -4f), Quaternion.identity) as GameObject;
+										Instantiate (up, new Vector3 (2.8f, -3.17f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (2.5f, -1.5f, -4f), Quaternion.identity);
 								} else if (monster == 2) {
-										GameObject con1 = Instantiate (up, new Vector3 (2.8f, -3.17f, -4f), Quaternion.identity) as GameObject;
-										GameObject con2 = Instantiate (up, new Vector3 (2.5f, -1.5f, -4f), Quaternion.identity) as GameObject;
+										Instantiate (up, new Vector3 (2.8f, -3.17f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (2.5f, -1.5f, -4f), Quaternion.identity);
 								}
 						} else if (transform.name == "4_Soulplus") {
 								Soul = PlayerPrefs.GetInt ("soul_" + datan);
@@ -157,14 +157,14 @@ public class resultplus : MonoBehaviour {
 
 								PlayerPrefs.SetInt ("plus", 4);
 								if (monster == 0) {
-										GameObject soul1 = Instantiate (up, new Vector3 (2.5f, -2.4f, -4f), Quaternion.identity) as GameObject;
-										GameObject soul2 = Instantiate (up, new Vector3 (-0.3f, -3.8f, -4f), Quaternion.identity) as GameObject;
+										Instantiate (up, new Vector3 (2.5f, -2.4f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (-0.3f, -3.8f, -4f), Quaternion.identity);
 								} else if (monster == 1) {
-										GameObject soul1 = Instantiate (up, new Vector3 (2.5f, -2.4f, -4f), Quaternion.identity) as GameObject;
-										GameObject soul2 = Instantiate (up, new Vector3 (-0.3f, -3.8f, -4f), Quaternion.identity) as GameObject;
+										Instantiate (up, new Vector3 (2.5f, -2.4f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (-0.3f, -3.8f, -4f), Quaternion.identity);
 								} else if (monster == 2) {
-										GameObject soul1 = Instantiate (up, new Vector3 (2.5f, -2.4f, -4f), Quaternion.identity) as GameObject;
-										GameObject soul2 = Instantiate (up, new Vector3 (-0.3f, -3.8f, -4f), Quaternion.identity) as GameObject;
+										Instantiate (up, new Vector3 (2.5f, -2.4f, -4f), Quaternion.identity);
+										Instantiate (up, new Vector3 (-0.3f, -3.8f, -4f), Quaternion.identity);
 								}
 						}
 				}

@@ -476,7 +476,7 @@ public class skill : MonoBehaviour
                     // "mpcost" value stays as it was.
                     if (Mp > 60)
                     {
-                        GameObject c_temp1 = (GameObject)Instantiate(fire, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        Instantiate(fire, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
                         // Only the cost is recorded here; this class never subtracts it from
                         // "mp_". "mpcost" and the effect flags have no slot suffix, unlike
                         // "avoid_", so they are shared across save slots.
@@ -499,7 +499,7 @@ public class skill : MonoBehaviour
                     {
                         // z = -3 puts the tornado in front of objects at z = 0 in the default 2D
                         // camera ordering. The fireball, buffs and earthquake spawn at z = 0.
-                        GameObject c_temp3 = (GameObject)Instantiate(tornado, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
+                        Instantiate(tornado, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
                         PlayerPrefs.SetInt("mpcost", 100);
                     }
                 }
@@ -575,7 +575,7 @@ public class skill : MonoBehaviour
                     {
                         // The blizzard is placed at the world origin, not at the creature, so it
                         // appears at the same spot wherever the creature stands.
-                        GameObject c_temp11 = (GameObject)Instantiate(blizzard, new Vector3(0, 0, -3), Quaternion.identity);
+                        Instantiate(blizzard, new Vector3(0, 0, -3), Quaternion.identity);
                         PlayerPrefs.SetInt("mpcost", 250);
                     }
                 }
@@ -649,11 +649,11 @@ public class skill : MonoBehaviour
                         // unflipped branch is normally taken.
                         if (dx >= 0)
                         {
-                            GameObject c_temp22 = (GameObject)Instantiate(lightningeffect, new Vector3(_monster.localPosition.x + x, _monster.localPosition.y + y + 0.5f, -3), Quaternion.identity);
+                            Instantiate(lightningeffect, new Vector3(_monster.localPosition.x + x, _monster.localPosition.y + y + 0.5f, -3), Quaternion.identity);
                         }
                         else
                         {
-                            GameObject c_temp23 = (GameObject)Instantiate(lightningeffect, new Vector3(_monster.localPosition.x + x, _monster.localPosition.y + y + 0.5f, -3), Quaternion.Euler(new Vector3(0, 180, 0)));
+                            Instantiate(lightningeffect, new Vector3(_monster.localPosition.x + x, _monster.localPosition.y + y + 0.5f, -3), Quaternion.Euler(new Vector3(0, 180, 0)));
                         }
                         // Reset after spawning so the offset is always exactly one unit from the
                         // creature. Moving this above the Instantiate calls would place the effect
@@ -671,7 +671,7 @@ public class skill : MonoBehaviour
                         // The earthquake uses a fixed 0.3 drop below the creature, not the
                         // stage-dependent buffy, and is not parented, so it stays where it was
                         // spawned.
-                        GameObject c_temp16 = (GameObject)Instantiate(earthquake, new Vector3(_monster.localPosition.x, _monster.localPosition.y - 0.3f, 0), Quaternion.identity);
+                        Instantiate(earthquake, new Vector3(_monster.localPosition.x, _monster.localPosition.y - 0.3f, 0), Quaternion.identity);
 
                         PlayerPrefs.SetInt("mpcost", 200);
                     }
@@ -718,7 +718,7 @@ public class skill : MonoBehaviour
                     {
                         // Slot 1 uses the same costs and effects as slot 0. Any change to one slot
                         // has to be copied here.
-                        GameObject c_temp1 = (GameObject)Instantiate(fire, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        Instantiate(fire, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
                         PlayerPrefs.SetInt("mpcost", 60);
                     }
                 }
@@ -734,7 +734,7 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 100)
                     {
-                        GameObject c_temp3 = (GameObject)Instantiate(tornado, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
+                        Instantiate(tornado, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
                         PlayerPrefs.SetInt("mpcost", 100);
                     }
                 }
@@ -799,7 +799,7 @@ public class skill : MonoBehaviour
                     if (Mp > 250)
                     {
                         // The blizzard is spawned at the world origin, as in the other slots.
-                        GameObject c_temp11 = (GameObject)Instantiate(blizzard, new Vector3(0, 0, -3), Quaternion.identity);
+                        Instantiate(blizzard, new Vector3(0, 0, -3), Quaternion.identity);
                         PlayerPrefs.SetInt("mpcost", 250);
                     }
                 }
@@ -865,11 +865,11 @@ public class skill : MonoBehaviour
                         y += (float)dy * 1;
                         if (dx >= 0)
                         {
-                            GameObject c_temp22 = (GameObject)Instantiate(lightningeffect, new Vector3(_monster.localPosition.x + x, _monster.localPosition.y + y + 0.5f, -3), Quaternion.identity);
+                            Instantiate(lightningeffect, new Vector3(_monster.localPosition.x + x, _monster.localPosition.y + y + 0.5f, -3), Quaternion.identity);
                         }
                         else
                         {
-                            GameObject c_temp23 = (GameObject)Instantiate(lightningeffect, new Vector3(_monster.localPosition.x + x, _monster.localPosition.y + y + 0.5f, -3), Quaternion.Euler(new Vector3(0, 180, 0)));
+                            Instantiate(lightningeffect, new Vector3(_monster.localPosition.x + x, _monster.localPosition.y + y + 0.5f, -3), Quaternion.Euler(new Vector3(0, 180, 0)));
                         }
                         x = 0;
                         y = 0;
@@ -881,7 +881,7 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp16 = (GameObject)Instantiate(earthquake, new Vector3(_monster.localPosition.x, _monster.localPosition.y - 0.3f, 0), Quaternion.identity);
+                        Instantiate(earthquake, new Vector3(_monster.localPosition.x, _monster.localPosition.y - 0.3f, 0), Quaternion.identity);
 
                         PlayerPrefs.SetInt("mpcost", 200);
                     }
@@ -924,7 +924,7 @@ public class skill : MonoBehaviour
                     {
                         // Slot 2 uses the same costs and effects as slots 0 and 1. Any change to
                         // one slot has to be copied here.
-                        GameObject c_temp1 = (GameObject)Instantiate(fire, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        Instantiate(fire, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
                         PlayerPrefs.SetInt("mpcost", 60);
                     }
                 }
@@ -940,7 +940,7 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 100)
                     {
-                        GameObject c_temp3 = (GameObject)Instantiate(tornado, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
+                        Instantiate(tornado, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
                         PlayerPrefs.SetInt("mpcost", 100);
                     }
                 }
@@ -1005,7 +1005,7 @@ public class skill : MonoBehaviour
                     if (Mp > 250)
                     {
                         // The blizzard is spawned at the world origin, as in the other slots.
-                        GameObject c_temp11 = (GameObject)Instantiate(blizzard, new Vector3(0, 0, -3), Quaternion.identity);
+                        Instantiate(blizzard, new Vector3(0, 0, -3), Quaternion.identity);
                         PlayerPrefs.SetInt("mpcost", 250);
                     }
                 }
@@ -1071,11 +1071,11 @@ public class skill : MonoBehaviour
                         y += (float)dy * 1;
                         if (dx >= 0)
                         {
-                            GameObject c_temp22 = (GameObject)Instantiate(lightningeffect, new Vector3(_monster.localPosition.x + x, _monster.localPosition.y + y + 0.5f, -3), Quaternion.identity);
+                            Instantiate(lightningeffect, new Vector3(_monster.localPosition.x + x, _monster.localPosition.y + y + 0.5f, -3), Quaternion.identity);
                         }
                         else
                         {
-                            GameObject c_temp23 = (GameObject)Instantiate(lightningeffect, new Vector3(_monster.localPosition.x + x, _monster.localPosition.y + y + 0.5f, -3), Quaternion.Euler(new Vector3(0, 180, 0)));
+                            Instantiate(lightningeffect, new Vector3(_monster.localPosition.x + x, _monster.localPosition.y + y + 0.5f, -3), Quaternion.Euler(new Vector3(0, 180, 0)));
                         }
                         x = 0;
                         y = 0;
@@ -1087,7 +1087,7 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp16 = (GameObject)Instantiate(earthquake, new Vector3(_monster.localPosition.x, _monster.localPosition.y - 0.3f, 0), Quaternion.identity);
+                        Instantiate(earthquake, new Vector3(_monster.localPosition.x, _monster.localPosition.y - 0.3f, 0), Quaternion.identity);
 
                         PlayerPrefs.SetInt("mpcost", 200);
                     }

@@ -155,7 +155,7 @@ public class skilldelete : MonoBehaviour {
             {
                 // Set to 1 before spawning the effect; the effect clears it to 0 after 2 seconds.
                 PlayerPrefs.SetInt("bosstriple", 1); //보스_스킬_스턴의 스턴 적용중(1)
-                GameObject stuneff = Instantiate(bossstuneffect, new Vector3(other.transform.localPosition.x, other.transform.localPosition.y + 1f, -3f), Quaternion.identity) as GameObject;    //스턴 이펙트 생성
+                Instantiate(bossstuneffect, new Vector3(other.transform.localPosition.x, other.transform.localPosition.y + 1f, -3f), Quaternion.identity);    //스턴 이펙트 생성
             }
             else if (transform.name == "bossblizzard(Clone)")
             {

@@ -108,10 +108,10 @@ public class skillwarning : MonoBehaviour {
             // Only stages 9 and 11 spawn a follow-up skill; the rest just end.
             if (gametime > warningtime) {   //스킬객체 지속시간이 기본 경고시간보다 크면
                 if (stage == 9) {           //지뢰폭발 스킬 실행
-                    GameObject coin = Instantiate(explosion, new Vector3(this.transform.localPosition.x, this.transform.localPosition.y, -3f), Quaternion.identity) as GameObject;
+                    Instantiate(explosion, new Vector3(this.transform.localPosition.x, this.transform.localPosition.y, -3f), Quaternion.identity);
                 } else if (stage == 11) {   //폭풍칼날 스킬 실행
                     // The sword dance is tilted 30 degrees around Z.
-                    GameObject coin = Instantiate(sworddancing, new Vector3(this.transform.localPosition.x, this.transform.localPosition.y, -3f), Quaternion.Euler(new Vector3(0, 0, 30))) as GameObject;
+                    Instantiate(sworddancing, new Vector3(this.transform.localPosition.x, this.transform.localPosition.y, -3f), Quaternion.Euler(new Vector3(0, 0, 30)));
                 }
                 Object.Destroy(this.gameObject);            // 경보 종료
             }

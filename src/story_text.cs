@@ -110,7 +110,7 @@ public class story_text : MonoBehaviour {
             else if (n == texts1size)
             {
                 GameObject textbox = Resources.Load("Prefabs/UI/storyskip") as GameObject;
-                GameObject obj2 = Instantiate(textbox, new Vector3(2.45f, -5.3f, -3f), Quaternion.identity) as GameObject;
+                Instantiate(textbox, new Vector3(2.45f, -5.3f, -3f), Quaternion.identity);
                 boxcollider.isTrigger = true;
                 n++;
             }
@@ -136,7 +136,7 @@ public class story_text : MonoBehaviour {
             else if (n == texts2size)
             {
                 GameObject textbox = Resources.Load("Prefabs/UI/storyskip") as GameObject;
-                GameObject obj2 = Instantiate(textbox, new Vector3(2.45f, -5.3f, -3f), Quaternion.identity) as GameObject;
+                Instantiate(textbox, new Vector3(2.45f, -5.3f, -3f), Quaternion.identity);
                 boxcollider.isTrigger = true;
                 n++;
             }
@@ -160,7 +160,7 @@ public class story_text : MonoBehaviour {
             else if (n == texts3size)
             {
                 GameObject textbox = Resources.Load("Prefabs/UI/storyskip") as GameObject;
-                GameObject obj2 = Instantiate(textbox, new Vector3(2.45f, -5.3f, -3f), Quaternion.identity) as GameObject;
+                Instantiate(textbox, new Vector3(2.45f, -5.3f, -3f), Quaternion.identity);
                 boxcollider.isTrigger = true;
                 n++;
             }
@@ -186,7 +186,7 @@ public class story_text : MonoBehaviour {
             else if (n == textmonster1)
             {
                 GameObject textbox = Resources.Load("Prefabs/UI/storyskip") as GameObject;
-                GameObject obj2 = Instantiate(textbox, new Vector3(2.45f, -5.3f, -3f), Quaternion.identity) as GameObject;
+                Instantiate(textbox, new Vector3(2.45f, -5.3f, -3f), Quaternion.identity);
                 boxcollider.isTrigger = true;
                 n++;
             }
@@ -210,7 +210,7 @@ public class story_text : MonoBehaviour {
             else if (n == textmonster2)
             {
                 GameObject textbox = Resources.Load("Prefabs/UI/storyskip") as GameObject;
-                GameObject obj2 = Instantiate(textbox, new Vector3(2.45f, -5.3f, -3f), Quaternion.identity) as GameObject;
+                Instantiate(textbox, new Vector3(2.45f, -5.3f, -3f), Quaternion.identity);
                 boxcollider.isTrigger = true;
                 n++;
             }
@@ -234,7 +234,7 @@ public class story_text : MonoBehaviour {
             else if (n == texts4size)
             {
                 GameObject textbox = Resources.Load("Prefabs/UI/storyskip") as GameObject;
-                GameObject obj2 = Instantiate(textbox, new Vector3(2.45f, -5.3f, -3f), Quaternion.identity) as GameObject;
+                Instantiate(textbox, new Vector3(2.45f, -5.3f, -3f), Quaternion.identity);
                 boxcollider.isTrigger = true;
                 n++;
             }
@@ -290,7 +290,7 @@ public class story_text : MonoBehaviour {
                 
                 // Spawns the egg whose animation hatches the chosen monster alongside this page.
                 GameObject eggeffect = Resources.Load("Prefabs/UI/0_egg")as GameObject;
-                GameObject egg = Instantiate(eggeffect, new Vector3(0f,0f,0f), Quaternion.identity) as GameObject;
+                Instantiate(eggeffect, new Vector3(0f,0f,0f), Quaternion.identity);
                 this.boxcollider.isTrigger = false;
             }
             else if (textnum == 4)

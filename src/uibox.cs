@@ -186,23 +186,23 @@ public class uibox : MonoBehaviour {
 	void Energycreate(){
 		while (Energy >= 10000){
 			Energy-=10000;
-			GameObject effect_4 = Instantiate(energy_4, new Vector3(enermyx, enermyy,-3f), Quaternion.identity) as GameObject;
+			Instantiate(energy_4, new Vector3(enermyx, enermyy,-3f), Quaternion.identity);
 		}
     	while (Energy >= 1000) {
 			Energy-=1000;
-            GameObject effect_3 = Instantiate(energy_3, new Vector3(enermyx, enermyy,-3f), Quaternion.identity) as GameObject;
+            Instantiate(energy_3, new Vector3(enermyx, enermyy,-3f), Quaternion.identity);
 		}
 		while (Energy >= 100) {
 			Energy-=100;
-            GameObject effect_2 = Instantiate(energy_2, new Vector3(enermyx, enermyy,-3f), Quaternion.identity) as GameObject;
+            Instantiate(energy_2, new Vector3(enermyx, enermyy,-3f), Quaternion.identity);
 		}
 		while (Energy >= 10) {
 			Energy-=10;
-            GameObject effect_1 = Instantiate(energy_1, new Vector3(enermyx, enermyy,-3f), Quaternion.identity) as GameObject;
+            Instantiate(energy_1, new Vector3(enermyx, enermyy,-3f), Quaternion.identity);
 		}
 		while (Energy >= 1) {
 			Energy-=1;
-            GameObject effect_0 = Instantiate(energy_0, new Vector3(enermyx, enermyy,-3f), Quaternion.identity) as GameObject;
+            Instantiate(energy_0, new Vector3(enermyx, enermyy,-3f), Quaternion.identity);
 		}
 	}
 
@@ -214,35 +214,35 @@ public class uibox : MonoBehaviour {
 	void Expcreate(){
 		while (Exp >= 100000000){
 			Exp-=100000000;
-			GameObject effect_7 = Instantiate(exp_7, new Vector3(enermyx, enermyy,-3f), Quaternion.identity) as GameObject;
+			Instantiate(exp_7, new Vector3(enermyx, enermyy,-3f), Quaternion.identity);
 		}
 		while (Exp >= 10000000){
 			Exp-=10000000;
-			GameObject effect_6 = Instantiate(exp_6, new Vector3(enermyx, enermyy,-3f), Quaternion.identity) as GameObject;
+			Instantiate(exp_6, new Vector3(enermyx, enermyy,-3f), Quaternion.identity);
 		}
 		while (Exp >= 1000000){
 			Exp-=1000000;
-			GameObject effect_5 = Instantiate(exp_5, new Vector3(enermyx, enermyy,-3f), Quaternion.identity) as GameObject;
+			Instantiate(exp_5, new Vector3(enermyx, enermyy,-3f), Quaternion.identity);
 		}
 		while (Exp >= 100000){
 			Exp-=100000;
-			GameObject effect_4 = Instantiate(exp_4, new Vector3(enermyx, enermyy,-3f), Quaternion.identity) as GameObject;
+			Instantiate(exp_4, new Vector3(enermyx, enermyy,-3f), Quaternion.identity);
 		}
 		while (Exp >= 10000){
 			Exp-=10000;
-			GameObject effect_3 = Instantiate(exp_3, new Vector3(enermyx, enermyy,-3f), Quaternion.identity) as GameObject;
+			Instantiate(exp_3, new Vector3(enermyx, enermyy,-3f), Quaternion.identity);
 		}
 		while (Exp >= 1000) {
 			Exp-=1000;
-            GameObject effect_2 = Instantiate(exp_2, new Vector3(enermyx, enermyy,-3f), Quaternion.identity) as GameObject;
+            Instantiate(exp_2, new Vector3(enermyx, enermyy,-3f), Quaternion.identity);
 		}
 		while (Exp >= 100) {
 			Exp-=100;
-            GameObject effect_1 = Instantiate(exp_1, new Vector3(enermyx, enermyy,-3f), Quaternion.identity) as GameObject;
+            Instantiate(exp_1, new Vector3(enermyx, enermyy,-3f), Quaternion.identity);
 		}
 		while (Exp >= 10) {
 			Exp-=10;
-            GameObject effect_0 = Instantiate(exp_0, new Vector3(enermyx, enermyy,-3f), Quaternion.identity) as GameObject;
+            Instantiate(exp_0, new Vector3(enermyx, enermyy,-3f), Quaternion.identity);
 		}
 	}
 }

@@ -41,7 +41,7 @@ public class uibubble : MonoBehaviour {
 	
 	void OnTriggerEnter2D(Collider2D other) {
 		if(other.transform.name=="0_Monster") {
-			GameObject effect = Instantiate(up, new Vector3(x, y+0.3f,-3f), Quaternion.identity) as GameObject;
+			Instantiate(up, new Vector3(x, y+0.3f,-3f), Quaternion.identity);
 			Destroy(this.gameObject);
 		}	
 	}

@@ -268,24 +268,24 @@ public class uidie : MonoBehaviour {
 					Energy += energy;
 					PlayerPrefs.SetInt("energy_"+datan ,Energy);				
 					
-					GameObject effect = Instantiate(energyeffect, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity) as GameObject;
-					GameObject effect1 = Instantiate(energyeffect1, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity) as GameObject;
+					Instantiate(energyeffect, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity);
+					Instantiate(energyeffect1, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity);
 				}
 				else if(transform.name == "energy_1(Clone)"){
 					Energy = PlayerPrefs.GetInt("energy_"+datan) ;
 					Energy += energy;
 					PlayerPrefs.SetInt("energy_"+datan ,Energy);
 					
-					GameObject effect = Instantiate(energyeffect, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity) as GameObject;
-					GameObject effect1 = Instantiate(energyeffect1, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity) as GameObject;
+					Instantiate(energyeffect, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity);
+					Instantiate(energyeffect1, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity);
 				}
 				else if(transform.name == "energy_2(Clone)"){
 					Energy = PlayerPrefs.GetInt("energy_"+datan) ;
 					Energy += energy;
 					PlayerPrefs.SetInt("energy_"+datan ,Energy);
 					
-					GameObject effect = Instantiate(energyeffect, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity) as GameObject;
-					GameObject effect1 = Instantiate(energyeffect1, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity) as GameObject;
+					Instantiate(energyeffect, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity);
+					Instantiate(energyeffect1, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity);
 				}
 
 				else if(transform.name == "energy_3(Clone)"){
@@ -293,8 +293,8 @@ public class uidie : MonoBehaviour {
 					Energy += energy;
 					PlayerPrefs.SetInt("energy_"+datan ,Energy);
 					
-					GameObject effect = Instantiate(energyeffect, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity) as GameObject;
-					GameObject effect1 = Instantiate(energyeffect1, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity) as GameObject;
+					Instantiate(energyeffect, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity);
+					Instantiate(energyeffect1, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity);
 				}
 
 				else if(transform.name == "energy_4(Clone)"){
@@ -302,8 +302,8 @@ public class uidie : MonoBehaviour {
 					Energy += energy;
 					PlayerPrefs.SetInt("energy_"+datan ,Energy);
 					
-					GameObject effect = Instantiate(energyeffect, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity) as GameObject;
-					GameObject effect1 = Instantiate(energyeffect1, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity) as GameObject;
+					Instantiate(energyeffect, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity);
+					Instantiate(energyeffect1, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity);
 				}
 
 				else{
@@ -312,8 +312,8 @@ public class uidie : MonoBehaviour {
 					Exp = (int)System.Math.Min((long)Exp + exp, int.MaxValue);
 					PlayerPrefs.SetInt("exp_"+datan ,Exp);
 
-					GameObject effect = Instantiate(expeffect, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity) as GameObject;
-					GameObject effect1 = Instantiate(expeffect1, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity) as GameObject;
+					Instantiate(expeffect, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity);
+					Instantiate(expeffect1, new Vector3((float)pos3x, (float)pos3y,-1f), Quaternion.identity);
 				}
 
 

@@ -42,7 +42,7 @@ public class uiwarning : MonoBehaviour {
 		// lower frame rate it takes longer but still reaches zero.
 		if (a <= 0) {
 			GameObject _vs = Resources.Load ("Prefabs/UI/vs") as GameObject;
-			GameObject Instance = Instantiate(_vs,new Vector3(0,4.9f,-4), Quaternion.identity) as GameObject;
+			Instantiate(_vs,new Vector3(0,4.9f,-4), Quaternion.identity);
 			Destroy (this.gameObject);
 		}
 		
