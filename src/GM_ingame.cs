@@ -499,8 +499,8 @@ public class GM_ingame : MonoBehaviour
 			// No new hazard is created while the previous one is still a child of _mapevent. Only
 			// one is ever active, but the timer still resets.
 			if(_mapevent.transform.childCount == 0){
-	        	GameObject testobj4 = Instantiate(mapevent, new Vector3( 0, mapeventy, 0),Quaternion.identity) as GameObject;
-				testobj4.transform.parent = _mapevent.transform;
+	        	GameObject mapevent_ = Instantiate(mapevent, new Vector3( 0, mapeventy, 0),Quaternion.identity) as GameObject;
+				mapevent_.transform.parent = _mapevent.transform;
 			}
 			mapeventtime = 0;
 		}
@@ -642,8 +642,8 @@ public class GM_ingame : MonoBehaviour
 			}
 			
 			// enermycre is whatever enermyrandom last chose from this wave's slots.
-			GameObject go1 = Instantiate(enermycre, new Vector3(enermyx, enermyy, -1), Quaternion.Euler(new Vector3(0,Way,0))) as GameObject;
-			go1.transform.parent = _enermy;
+			GameObject enermy_ = Instantiate(enermycre, new Vector3(enermyx, enermyy, -1), Quaternion.Euler(new Vector3(0,Way,0))) as GameObject;
+			enermy_.transform.parent = _enermy;
 			appeartime=0;
 			}
 		}
@@ -669,8 +669,8 @@ public class GM_ingame : MonoBehaviour
 		// Spawns the boss under _boss and its HP panel under _ui. The key is then reset to 0 so
 		// the boss spawns only once each time the key is set to 1.
 		if(bossbool){
-		GameObject monster1 = Instantiate(boss_1, new Vector3(0, 2, -1), Quaternion.identity) as GameObject;
-		monster1.transform.parent = _boss;
+		GameObject boss_ = Instantiate(boss_1, new Vector3(0, 2, -1), Quaternion.identity) as GameObject;
+		boss_.transform.parent = _boss;
 		GameObject ingamehp = Instantiate(bossstate, new Vector3( 2.2f, 4.7f, -3f),Quaternion.identity) as GameObject;
 		ingamehp.transform.parent = _ui;
 		

@@ -236,8 +236,8 @@ public class GM_ingamedemo : MonoBehaviour {
 				// A new hazard appears only when the previous one has left _mapevent. While one is
 				// alive, the timer still resets, so the next try waits a full interval.
 				if (_mapevent.transform.childCount == 0) {
-					GameObject mapevehh = (GameObject)Instantiate (mapevent, new Vector3 (0, mapeventy, 0), Quaternion.identity);
-					mapevehh.transform.parent = _mapevent.transform;
+					GameObject mapevent_ = (GameObject)Instantiate (mapevent, new Vector3 (0, mapeventy, 0), Quaternion.identity);
+					mapevent_.transform.parent = _mapevent.transform;
 				}
 				mapeventtime = 0;
 			}

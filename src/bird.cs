@@ -86,8 +86,8 @@ public class bird : MonoBehaviour
 					// stack.
 					if(_mapevent.transform.childCount==1)
 					{
-						GameObject map = Instantiate(maprock, new Vector3(rockx, 3.32f, 0), Quaternion.identity) as GameObject;
-						map.transform.parent = _mapevent.transform;
+						GameObject maprock_ = Instantiate(maprock, new Vector3(rockx, 3.32f, 0), Quaternion.identity) as GameObject;
+						maprock_.transform.parent = _mapevent.transform;
 					}
 				}
 

@@ -51,21 +51,21 @@ public class egg : MonoBehaviour {
         if (monster == 0)
         {
             GameObject story_monster = Resources.Load("Prefabs/monster/slime/1_babyslime") as GameObject;
-            GameObject obj = Instantiate(story_monster, new Vector3(0f, 0f, 0f), Quaternion.identity) as GameObject;
+            GameObject baby = Instantiate(story_monster, new Vector3(0f, 0f, 0f), Quaternion.identity) as GameObject;
             // Parenting under the story monster holder triggers its scale-up to 2.
-            obj.transform.parent = _monster.transform;
+            baby.transform.parent = _monster.transform;
         }
         else if (monster == 1)
         {
             GameObject story_monster = Resources.Load("Prefabs/monster/bat/1_babybat") as GameObject;
-            GameObject obj = Instantiate(story_monster, new Vector3(0f, 0f, 0f), Quaternion.identity) as GameObject;
-            obj.transform.parent = _monster.transform;
+            GameObject baby = Instantiate(story_monster, new Vector3(0f, 0f, 0f), Quaternion.identity) as GameObject;
+            baby.transform.parent = _monster.transform;
         }
         else if (monster == 2)
         {
             GameObject story_monster = Resources.Load("Prefabs/monster/ghost/1_babyghost") as GameObject;
-            GameObject obj = Instantiate(story_monster, new Vector3(0f, 0f, 0f), Quaternion.identity) as GameObject;
-            obj.transform.parent = _monster.transform;
+            GameObject baby = Instantiate(story_monster, new Vector3(0f, 0f, 0f), Quaternion.identity) as GameObject;
+            baby.transform.parent = _monster.transform;
         }
     }
 }

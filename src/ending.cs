@@ -53,8 +53,8 @@ public class ending : MonoBehaviour {
 				spriteRenderer.sprite = slimeending;
 				// The leader stands on the right. Followers are rotated 180 degrees about Y so
 				// they are mirrored, and all are parented to this object.
-				GameObject obj1 = Instantiate (kingslime, new Vector3 (1.7f, 0.75f, -2f), Quaternion.identity) as GameObject;
-				obj1.transform.parent = transform;
+				GameObject leader = Instantiate (kingslime, new Vector3 (1.7f, 0.75f, -2f), Quaternion.identity) as GameObject;
+				leader.transform.parent = transform;
 				// The Slime, Bat and Ghost fields are overwritten each time and keep only the last
 				// follower spawned.
 				Slime = Instantiate (slime, new Vector3 (-2.4f, 0.2f, -2f), Quaternion.Euler (new Vector3 (0, 180, 0))) as GameObject;
@@ -67,8 +67,8 @@ public class ending : MonoBehaviour {
 			} else if (monster == 1) {
 
 				spriteRenderer.sprite = batending;
-				GameObject obj1 = Instantiate (vampireload, new Vector3 (1.7f, 0.85f, -2f), Quaternion.identity) as GameObject;
-				obj1.transform.parent = transform;
+				GameObject leader = Instantiate (vampireload, new Vector3 (1.7f, 0.85f, -2f), Quaternion.identity) as GameObject;
+				leader.transform.parent = transform;
 				Bat = Instantiate (bat, new Vector3 (-2.4f, 0.8f, -2f), Quaternion.Euler (new Vector3 (0, 180, 0))) as GameObject;
 				Bat.transform.parent = transform;
 				Bat = Instantiate (bat, new Vector3 (-1.4f, 0.2f, -2f), Quaternion.Euler (new Vector3 (0, 180, 0))) as GameObject;
@@ -79,8 +79,8 @@ public class ending : MonoBehaviour {
 			} else if (monster == 2) {
 
 				spriteRenderer.sprite = ghostending;
-				GameObject obj1 = Instantiate (nightmare, new Vector3 (1.7f, 1.1f, -2f), Quaternion.identity) as GameObject;
-				obj1.transform.parent = transform;
+				GameObject leader = Instantiate (nightmare, new Vector3 (1.7f, 1.1f, -2f), Quaternion.identity) as GameObject;
+				leader.transform.parent = transform;
 				Ghost = Instantiate (ghost, new Vector3 (-2.4f, 1f, -2f), Quaternion.Euler (new Vector3 (0, 180, 0))) as GameObject;
 				Ghost.transform.parent = transform;
 				Ghost = Instantiate (ghost, new Vector3 (-1.4f, 1.2f, -2f), Quaternion.Euler (new Vector3 (0, 180, 0))) as GameObject;

@@ -85,8 +85,8 @@ public class irontrap : MonoBehaviour
 					// Only one spawned child under the event parent at a time.
 					if(_mapevent.transform.childCount==1)
 					{
-						GameObject map = Instantiate(shadow, new Vector3(x,endy-5.2f, 0),Quaternion.identity) as GameObject;
-						map.transform.parent = _mapevent.transform;
+						GameObject shadow_ = Instantiate(shadow, new Vector3(x,endy-5.2f, 0),Quaternion.identity) as GameObject;
+						shadow_.transform.parent = _mapevent.transform;
 					}
 				}
 

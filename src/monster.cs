@@ -1438,8 +1438,8 @@ public class monster : MonoBehaviour {
             {
                 Hp -= Pain;
                 PlayerPrefs.SetInt("monsterPain", Pain);
-                GameObject monsbat = Instantiate(dmgtext, new Vector3(monsterx, dmgtexty, -3), Quaternion.identity) as GameObject;
-                monsbat.transform.parent = _monsterdmg;
+                GameObject dmgtext_ = Instantiate(dmgtext, new Vector3(monsterx, dmgtexty, -3), Quaternion.identity) as GameObject;
+                dmgtext_.transform.parent = _monsterdmg;
             }
             // Checked on every non-exempt contact, not only damaging ones.
             if (Hp <= 0)

@@ -141,8 +141,8 @@ public class rockboy : MonoBehaviour
 							if(_mapevent.transform.childCount==1)
 							{
 								
-								GameObject map = Instantiate(maprock, new Vector3(x+0.13f, y+0.2f, 0), Quaternion.identity) as GameObject;
-								map.transform.parent = _mapevent.transform;
+								GameObject maprock_ = Instantiate(maprock, new Vector3(x+0.13f, y+0.2f, 0), Quaternion.identity) as GameObject;
+								maprock_.transform.parent = _mapevent.transform;
 							}
 							
 							
@@ -193,8 +193,8 @@ public class rockboy : MonoBehaviour
 
 							if(_mapevent.transform.childCount==1)
 							{
-								GameObject map = Instantiate(maprock, new Vector3(x+0.13f, y+0.2f, 0), Quaternion.identity) as GameObject;
-								map.transform.parent = _mapevent.transform;
+								GameObject maprock_ = Instantiate(maprock, new Vector3(x+0.13f, y+0.2f, 0), Quaternion.identity) as GameObject;
+								maprock_.transform.parent = _mapevent.transform;
 							}
 
 							

@@ -515,9 +515,9 @@ public class skill : MonoBehaviour
                         // parented to it, so they follow it afterwards. Parenting through
                         // transform.parent keeps the world position, so the spawn point only
                         // matches the creature when its parent sits at the origin.
-                        GameObject c_temp5 = (GameObject)Instantiate(armbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        GameObject armbuff_ = (GameObject)Instantiate(armbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
 
-                        c_temp5.transform.parent = _monster;
+                        armbuff_.transform.parent = _monster;
 
                         // The aura is stored in the public Aura field. A second buff overwrites
                         // the reference, so only the latest aura stays reachable through this
@@ -543,9 +543,9 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp7 = (GameObject)Instantiate(dmgbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        GameObject dmgbuff_ = (GameObject)Instantiate(dmgbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
 
-                        c_temp7.transform.parent = _monster;
+                        dmgbuff_.transform.parent = _monster;
 
                         Aura = (GameObject)Instantiate(aura, new Vector3(_monster.localPosition.x, _monster.localPosition.y - buffy, 0), Quaternion.identity);
                         Aura.transform.parent = _monster;
@@ -558,9 +558,9 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp9 = (GameObject)Instantiate(spbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        GameObject spbuff_ = (GameObject)Instantiate(spbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
 
-                        c_temp9.transform.parent = _monster;
+                        spbuff_.transform.parent = _monster;
 
                         Aura = (GameObject)Instantiate(aura, new Vector3(_monster.localPosition.x, _monster.localPosition.y - buffy, 0), Quaternion.identity);
                         Aura.transform.parent = _monster;
@@ -583,9 +583,9 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp12 = (GameObject)Instantiate(expbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        GameObject expbuff_ = (GameObject)Instantiate(expbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
 
-                        c_temp12.transform.parent = _monster;
+                        expbuff_.transform.parent = _monster;
 
                         Aura = (GameObject)Instantiate(aura, new Vector3(_monster.localPosition.x, _monster.localPosition.y - buffy, 0), Quaternion.identity);
                         Aura.transform.parent = _monster;
@@ -598,9 +598,9 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp13 = (GameObject)Instantiate(allbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        GameObject allbuff_ = (GameObject)Instantiate(allbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
 
-                        c_temp13.transform.parent = _monster;
+                        allbuff_.transform.parent = _monster;
 
                         Aura = (GameObject)Instantiate(aura, new Vector3(_monster.localPosition.x, _monster.localPosition.y - buffy, 0), Quaternion.identity);
                         Aura.transform.parent = _monster;
@@ -683,8 +683,8 @@ public class skill : MonoBehaviour
                         // At 400, healing is the most expensive skill here. It is parented so the
                         // effect moves with the creature, and the "healing" flag is shared by all
                         // slots.
-                        GameObject c_temp18 = (GameObject)Instantiate(heal, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
-                        c_temp18.transform.parent = _monster;
+                        GameObject heal_ = (GameObject)Instantiate(heal, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
+                        heal_.transform.parent = _monster;
 
                         PlayerPrefs.SetInt("mpcost", 400);
                         PlayerPrefs.SetInt("healing", 1);
@@ -697,8 +697,8 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp21 = (GameObject)Instantiate(avoid, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
-                        c_temp21.transform.parent = _monster;
+                        GameObject avoid_ = (GameObject)Instantiate(avoid, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
+                        avoid_.transform.parent = _monster;
 
                         // Avoid is the only flag stored per save slot, so it persists for this
                         // slot alone, while the other buff flags apply globally.
@@ -746,8 +746,8 @@ public class skill : MonoBehaviour
 
                     if (Mp > 200)
                     {
-                        GameObject c_temp5 = (GameObject)Instantiate(armbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
-                        c_temp5.transform.parent = _monster;
+                        GameObject armbuff_ = (GameObject)Instantiate(armbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        armbuff_.transform.parent = _monster;
 
                         Aura = (GameObject)Instantiate(aura, new Vector3(_monster.localPosition.x, _monster.localPosition.y - buffy, 0), Quaternion.identity);
                         Aura.transform.parent = _monster;
@@ -768,9 +768,9 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp7 = (GameObject)Instantiate(dmgbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        GameObject dmgbuff_ = (GameObject)Instantiate(dmgbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
 
-                        c_temp7.transform.parent = _monster;
+                        dmgbuff_.transform.parent = _monster;
 
                         Aura = (GameObject)Instantiate(aura, new Vector3(_monster.localPosition.x, _monster.localPosition.y - buffy, 0), Quaternion.identity);
                         Aura.transform.parent = _monster;
@@ -783,9 +783,9 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp9 = (GameObject)Instantiate(spbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        GameObject spbuff_ = (GameObject)Instantiate(spbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
 
-                        c_temp9.transform.parent = _monster;
+                        spbuff_.transform.parent = _monster;
 
                         Aura = (GameObject)Instantiate(aura, new Vector3(_monster.localPosition.x, _monster.localPosition.y - buffy, 0), Quaternion.identity);
                         Aura.transform.parent = _monster;
@@ -807,9 +807,9 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp12 = (GameObject)Instantiate(expbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        GameObject expbuff_ = (GameObject)Instantiate(expbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
 
-                        c_temp12.transform.parent = _monster;
+                        expbuff_.transform.parent = _monster;
 
                         Aura = (GameObject)Instantiate(aura, new Vector3(_monster.localPosition.x, _monster.localPosition.y - buffy, 0), Quaternion.identity);
                         Aura.transform.parent = _monster;
@@ -822,9 +822,9 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp13 = (GameObject)Instantiate(allbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        GameObject allbuff_ = (GameObject)Instantiate(allbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
 
-                        c_temp13.transform.parent = _monster;
+                        allbuff_.transform.parent = _monster;
 
                         Aura = (GameObject)Instantiate(aura, new Vector3(_monster.localPosition.x, _monster.localPosition.y - buffy, 0), Quaternion.identity);
                         Aura.transform.parent = _monster;
@@ -890,8 +890,8 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 400)
                     {
-                        GameObject c_temp18 = (GameObject)Instantiate(heal, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
-                        c_temp18.transform.parent = _monster;
+                        GameObject heal_ = (GameObject)Instantiate(heal, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
+                        heal_.transform.parent = _monster;
 
                         PlayerPrefs.SetInt("mpcost", 400);
                         PlayerPrefs.SetInt("healing", 1);
@@ -904,8 +904,8 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp21 = (GameObject)Instantiate(avoid, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
-                        c_temp21.transform.parent = _monster;
+                        GameObject avoid_ = (GameObject)Instantiate(avoid, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
+                        avoid_.transform.parent = _monster;
 
                         PlayerPrefs.SetInt("avoid_" + datan, 1);
                         // This writes the per-slot avoid flag, the same as slot 0.
@@ -952,8 +952,8 @@ public class skill : MonoBehaviour
 
                     if (Mp > 200)
                     {
-                        GameObject c_temp5 = (GameObject)Instantiate(armbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
-                        c_temp5.transform.parent = _monster;
+                        GameObject armbuff_ = (GameObject)Instantiate(armbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        armbuff_.transform.parent = _monster;
 
                         Aura = (GameObject)Instantiate(aura, new Vector3(_monster.localPosition.x, _monster.localPosition.y - buffy, 0), Quaternion.identity);
                         Aura.transform.parent = _monster;
@@ -974,9 +974,9 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp7 = (GameObject)Instantiate(dmgbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        GameObject dmgbuff_ = (GameObject)Instantiate(dmgbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
 
-                        c_temp7.transform.parent = _monster;
+                        dmgbuff_.transform.parent = _monster;
 
                         Aura = (GameObject)Instantiate(aura, new Vector3(_monster.localPosition.x, _monster.localPosition.y - buffy, 0), Quaternion.identity);
                         Aura.transform.parent = _monster;
@@ -989,9 +989,9 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp9 = (GameObject)Instantiate(spbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        GameObject spbuff_ = (GameObject)Instantiate(spbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
 
-                        c_temp9.transform.parent = _monster;
+                        spbuff_.transform.parent = _monster;
 
                         Aura = (GameObject)Instantiate(aura, new Vector3(_monster.localPosition.x, _monster.localPosition.y - buffy, 0), Quaternion.identity);
                         Aura.transform.parent = _monster;
@@ -1013,9 +1013,9 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp12 = (GameObject)Instantiate(expbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        GameObject expbuff_ = (GameObject)Instantiate(expbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
 
-                        c_temp12.transform.parent = _monster;
+                        expbuff_.transform.parent = _monster;
 
                         Aura = (GameObject)Instantiate(aura, new Vector3(_monster.localPosition.x, _monster.localPosition.y - buffy, 0), Quaternion.identity);
                         Aura.transform.parent = _monster;
@@ -1028,9 +1028,9 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp13 = (GameObject)Instantiate(allbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
+                        GameObject allbuff_ = (GameObject)Instantiate(allbuff, new Vector3(_monster.localPosition.x, _monster.localPosition.y, 0), Quaternion.identity);
 
-                        c_temp13.transform.parent = _monster;
+                        allbuff_.transform.parent = _monster;
 
                         Aura = (GameObject)Instantiate(aura, new Vector3(_monster.localPosition.x, _monster.localPosition.y - buffy, 0), Quaternion.identity);
                         Aura.transform.parent = _monster;
@@ -1096,8 +1096,8 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 400)
                     {
-                        GameObject c_temp18 = (GameObject)Instantiate(heal, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
-                        c_temp18.transform.parent = _monster;
+                        GameObject heal_ = (GameObject)Instantiate(heal, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
+                        heal_.transform.parent = _monster;
 
                         PlayerPrefs.SetInt("mpcost", 400);
                         PlayerPrefs.SetInt("healing", 1);
@@ -1110,8 +1110,8 @@ public class skill : MonoBehaviour
                 {
                     if (Mp > 200)
                     {
-                        GameObject c_temp21 = (GameObject)Instantiate(avoid, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
-                        c_temp21.transform.parent = _monster;
+                        GameObject avoid_ = (GameObject)Instantiate(avoid, new Vector3(_monster.localPosition.x, _monster.localPosition.y, -3), Quaternion.identity);
+                        avoid_.transform.parent = _monster;
 
                         // This writes the per-slot avoid flag, the same as slot 0.
                         PlayerPrefs.SetInt("avoid_" + datan, 1);
