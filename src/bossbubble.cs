@@ -167,7 +167,7 @@ public class bossbubble : MonoBehaviour {
 
 				ang = RadianToDegree (System.Math.Atan2 ((pos2y - pos1y), (pos2x - pos1x)));
 
-				deg = (double)ang;
+				deg = ang;
 
 				// The sine and cosine of the atan2 angle form a unit vector pointing from the
 				// spawn point toward the target. For example, a target straight to the right gives

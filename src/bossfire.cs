@@ -53,8 +53,8 @@ public class bossfire : MonoBehaviour {
             desy = transform.localPosition.y;
 
             // Fixed step per frame, not scaled by deltaTime, so speed depends on frame rate.
-            x += (float)speed * (float)dx;
-            y += (float)speed * (float)dy;
+            x += speed * (float)dx;
+            y += speed * (float)dy;
             transform.localPosition = new Vector3(x, y, 0);
             gametime += Time.deltaTime;
             // Lifetime counts deltaTime, so the shot is removed about one second after it starts

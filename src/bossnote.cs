@@ -86,8 +86,8 @@ public class bossnote : MonoBehaviour
          {
 
             // Each frame moves 0.04 units along the aim direction at normal time scale.
-            x += (float)speed * (float)dx;
-            y += (float)speed * (float)dy;
+            x += speed * (float)dx;
+            y += speed * (float)dy;
             transform.localPosition = new Vector3(x, y, -3);
 
             // Leaving the box x in [-5, 5], y in [-8, 8] removes the note; no timed lifetime

@@ -108,8 +108,8 @@ public class bosspoison : MonoBehaviour {
                 desx = transform.localPosition.x;
                 desy = transform.localPosition.y;
 
-                x += (float)speed * (float)dx;
-                y += (float)speed * (float)dy;
+                x += speed * (float)dx;
+                y += speed * (float)dy;
 
                 transform.localPosition = new Vector3(x, y, 0);
             }
@@ -123,8 +123,8 @@ public class bosspoison : MonoBehaviour {
                         desx = transform.localPosition.x;
                         desy = transform.localPosition.y;
 
-                        x += (float)speed * (float)dx;
-                        y += (float)speed * (float)dy;
+                        x += speed * (float)dx;
+                        y += speed * (float)dy;
 
                         transform.localPosition = new Vector3(x, y,0);
                     }
@@ -145,8 +145,8 @@ public class bosspoison : MonoBehaviour {
                         desx = transform.localPosition.x;
                         desy = transform.localPosition.y;
 
-                        x += (float)speed * (float)dx;
-                        y += (float)speed * (float)dy;
+                        x += speed * (float)dx;
+                        y += speed * (float)dy;
 
                         transform.localPosition = new Vector3(x, y,0);
                     }

@@ -393,13 +393,13 @@ public class monster : MonoBehaviour {
         // Bars are drawn in whole percent steps; Exp 450 of MaxExp 800 is 56 percent, giving x
         // 0.01625 * 56 - 1.625 = -0.715 and scale 0.56.
         ExpUnit= 0.01f * MaxExp;
-        ExpControl = (int)((float)(Exp) / ExpUnit);
+        ExpControl = (int)(Exp / ExpUnit);
         ExpPos= 0.01625f * ExpControl - 1.625f;
         ExpSca = 0.01f * ExpControl;
         Expbar.transform.localPosition = new Vector3(ExpPos, 0, -0.1f);
         Expbar.transform.localScale = new Vector3(ExpSca, 1, 1);
         EnergyUnit = 0.01f * MaxEnergy;
-        EnergyControl = (int)((float)(Energy) / EnergyUnit);
+        EnergyControl = (int)(Energy / EnergyUnit);
         EnergyPos = 0.01275f * EnergyControl-1.275f;
         EnergySca = 0.01f * EnergyControl;
         Energybar.transform.localPosition = new Vector3(EnergyPos, 0, -0.1f);
@@ -890,14 +890,14 @@ public class monster : MonoBehaviour {
         Hpbar.transform.localScale = new Vector3(HpSca, 1f, 1);
         //exp바
         ExpUnit = 0.01f * MaxExp;
-        ExpControl = (int)((float)(Exp) / ExpUnit);
+        ExpControl = (int)(Exp / ExpUnit);
         ExpPos = 0.01625f * ExpControl - 1.625f;
         ExpSca = 0.01f * ExpControl;
         Expbar.transform.localPosition = new Vector3(ExpPos, 0, -0.1f);
         Expbar.transform.localScale = new Vector3(ExpSca, 1, 1);
         //에너지바
         EnergyUnit = 0.01f * MaxEnergy;
-        EnergyControl = (int)((float)(Energy) / EnergyUnit);
+        EnergyControl = (int)(Energy / EnergyUnit);
         EnergyPos = 0.01275f * EnergyControl - 1.275f;
         EnergySca = 0.01f * EnergyControl;
         Energybar.transform.localPosition = new Vector3(EnergyPos, 0, -0.1f);
