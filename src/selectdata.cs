@@ -25,17 +25,15 @@ public class selectdata : MonoBehaviour
 
     public void OnMouseDown()
     {
-        Vector3 localPosition = base.transform.localPosition;
         // The slot is identified by its exact local y (4, 1 or -2). Moving a slot in the scene to
         // any other y makes clicks do nothing.
-        if (localPosition.y == 4f)
+        if (base.transform.localPosition.y == 4f)
         {
             this.select.transform.localPosition = new Vector3(0f, 4f, -2f);
             PlayerPrefs.SetInt("datanumber", 0);
             return;
         }
-        localPosition = base.transform.localPosition;
-        if (localPosition.y == 1f)
+        if (base.transform.localPosition.y == 1f)
         {
             PlayerPrefs.SetInt("datanumber", 1);
             this.select.transform.localPosition = new Vector3(0f, 1f, -2f);
