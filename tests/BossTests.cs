@@ -50,7 +50,7 @@ public class BossTests : SceneTest
 	}
 
 	[Fact]
-	public void J21_AfterTheLastWaveTheWarningShowsAndTheBossArrives()
+	public void AfterTheLastWaveTheWarningShowsAndTheBossArrives()
 	{
 		Player(1);
 		Stage1Enemies();
@@ -85,7 +85,7 @@ public class BossTests : SceneTest
 	}
 
 	[Fact]
-	public void J22_TheBossWindsUpItsAttackFightsBackAndFallsToTheCreature()
+	public void TheBossWindsUpItsAttackFightsBackAndFallsToTheCreature()
 	{
 		Arena(1, 30);
 		boss b = Boss(1);
@@ -127,7 +127,7 @@ public class BossTests : SceneTest
 	[InlineData(6, 8, "note", 2)]
 	[InlineData(7, 5, "lunge", 1)]
 	[InlineData(8, 7, "bossearth", 1)]
-	public void J22_EachStagesWindUpReleasesItsAttackWhichHurtsTheCreature(int stage, int seconds, string attack, int count)
+	public void EachStagesWindUpReleasesItsAttackWhichHurtsTheCreature(int stage, int seconds, string attack, int count)
 	{
 		Arena(stage);
 		Boss(stage);
@@ -143,7 +143,7 @@ public class BossTests : SceneTest
 	[InlineData(4, 11, "swamp", 1)]
 	[InlineData(5, 10, "bubble", 1)]
 	[InlineData(9, 13, "skillwarning", 1)]
-	public void J22_TimedSkillsOutsideTheWindUpHurtTheCreature(int stage, int seconds, string attack, int count)
+	public void TimedSkillsOutsideTheWindUpHurtTheCreature(int stage, int seconds, string attack, int count)
 	{
 		Arena(stage);
 		Boss(stage);
@@ -160,7 +160,7 @@ public class BossTests : SceneTest
 	}
 
 	[Fact]
-	public void J22_TheKingFiresLasersFromAfarAndStacksOnTheCreature()
+	public void TheKingFiresLasersFromAfarAndStacksOnTheCreature()
 	{
 		Arena(10, 400);
 		boss king = Boss(10, 3.5f);
@@ -183,7 +183,7 @@ public class BossTests : SceneTest
 	}
 
 	[Fact]
-	public void J22_TheStageNineBossRevivesOnceAtThirtyPercent()
+	public void TheStageNineBossRevivesOnceAtThirtyPercent()
 	{
 		Arena(9, 2000);
 		boss mayor = Boss(9);
@@ -197,7 +197,7 @@ public class BossTests : SceneTest
 	}
 
 	[Fact]
-	public void J23_TheHeroRisesTellsItsStoryAndThenFights()
+	public void TheHeroRisesTellsItsStoryAndThenFights()
 	{
 		Arena(11, 400);
 		PlayerPrefs.SetInt("monster_1", 1);

@@ -16,7 +16,7 @@ public class HazardTests : SceneTest
 	[InlineData(8, "rockboy", typeof(rockboy), "rockboy", "maprock", 10)]
 	[InlineData(9, "magictrap", typeof(magictrap), "", null, 7)]
 	[InlineData(10, "irontrap", typeof(irontrap), "irontrap", "shadow", 10)]
-	public void J18_TheStagesHazardRunsItsPassAndHurtsTheCreature(int stage, string hazard, System.Type script, string tag, string thrown, int interval)
+	public void TheStagesHazardRunsItsPassAndHurtsTheCreature(int stage, string hazard, System.Type script, string tag, string thrown, int interval)
 	{
 		Player(stage, 0, 100);
 		Hazard(hazard, script, tag);
@@ -39,7 +39,7 @@ public class HazardTests : SceneTest
 	}
 
 	[Fact]
-	public void J18_OnlyOneHazardAtATimeAndTheLastStageThrowsNone()
+	public void OnlyOneHazardAtATimeAndTheLastStageThrowsNone()
 	{
 		Player(1, 0, 100);
 		Hazard("stela", typeof(stela));
@@ -59,7 +59,7 @@ public class HazardTests : SceneTest
 	}
 
 	[Fact]
-	public void J18_TheSandstormCannotHitOnceItsDriftEnds()
+	public void TheSandstormCannotHitOnceItsDriftEnds()
 	{
 		Player(3, 0, 100);
 		Hazard("sandstorm", typeof(sandstorm));
@@ -86,7 +86,7 @@ public class HazardTests : SceneTest
 	}
 
 	[Fact]
-	public void J34_TheDemosHazardActsOnTheDemosPulseAndHurtsTheCreature()
+	public void TheDemosHazardActsOnTheDemosPulseAndHurtsTheCreature()
 	{
 		GM_ingamedemo demo = Demo();
 		Player(8, 0, 100);
@@ -103,7 +103,7 @@ public class HazardTests : SceneTest
 	}
 
 	[Fact]
-	public void J34_TheDemoPresetsStatsStepsThroughTheTiersAndBringsTheBoss()
+	public void TheDemoPresetsStatsStepsThroughTheTiersAndBringsTheBoss()
 	{
 		GM_ingamedemo demo = Demo();
 		Player(1);

@@ -8,7 +8,7 @@ public class LevelTests : SceneTest
 	[InlineData(0, 310, 120, 30, 41, 7, "Prefabs/monster/slime/1_babyslime")]
 	[InlineData(1, 200, 125, 34, 42, 7, "Prefabs/monster/bat/1_babybat")]
 	[InlineData(2, 250, 131, 35, 40, 11, "Prefabs/monster/ghost/1_babyghost")]
-	public void J10_TheCreatureIsBuiltFromTheSlotAndShowsItsBars(int type, int hp, int mp, int dmg, int arm, int sp, string prefab)
+	public void TheCreatureIsBuiltFromTheSlotAndShowsItsBars(int type, int hp, int mp, int dmg, int arm, int sp, string prefab)
 	{
 		Player(1, type);
 		TextMesh hptext = Add<TextMesh>("5_hptext", typeof(uihpmptext));
@@ -38,7 +38,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J10_SpeedGrowsWithDexterityUpToTheCreaturesCap()
+	public void SpeedGrowsWithDexterityUpToTheCreaturesCap()
 	{
 		Player(1, 1, 40);
 		Engine.Frame();
@@ -50,7 +50,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J11_TheCreatureStepsToATapFacesItAndStaysInTheField()
+	public void TheCreatureStepsToATapFacesItAndStaysInTheField()
 	{
 		Player(1);
 		monsterrot rot = Add<monsterrot>("monsterrot2");
@@ -77,7 +77,7 @@ public class LevelTests : SceneTest
 	[InlineData("revivalstop")]
 	[InlineData("bosstriple")]
 	[InlineData("herostop")]
-	public void J11_TheCreatureHaltsWhileStopped(string flag)
+	public void TheCreatureHaltsWhileStopped(string flag)
 	{
 		Player(1);
 		Engine.Frame();
@@ -104,7 +104,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J11_ContactsBounceTheCreatureButABossStunOnlyHoldsIt()
+	public void ContactsBounceTheCreatureButABossStunOnlyHoldsIt()
 	{
 		Player(1, 0, 30);
 		Engine.Prefab("Prefabs/skill/bossskill/bossstuneffect", typeof(skilldelete));
@@ -119,7 +119,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J11_ASwampSlowsAndATrapHoldsTheCreature()
+	public void ASwampSlowsAndATrapHoldsTheCreature()
 	{
 		Player(1);
 		Manager(player);
@@ -149,7 +149,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J12_WavesSpawnTheStagesEnemiesAwayFromTheCreatureAtMostFiveAtATime()
+	public void WavesSpawnTheStagesEnemiesAwayFromTheCreatureAtMostFiveAtATime()
 	{
 		GM_ingame gm = Stage1();
 		Engine.Frame(4 * 60 + 2);
@@ -163,7 +163,7 @@ public class LevelTests : SceneTest
 	static float Vector3Distance(Vector3 a, Vector3 b) { return Mathf.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y)); }
 
 	[Fact]
-	public void J12_EachSpawnComesFromTheWaveTheKillsHaveReached()
+	public void EachSpawnComesFromTheWaveTheKillsHaveReached()
 	{
 		GM_ingame gm = Stage1();
 		PlayerPrefs.SetInt("enermykill", 100);
@@ -185,7 +185,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J12_TheFinalStagePlacesTheHeroInsteadOfWaves()
+	public void TheFinalStagePlacesTheHeroInsteadOfWaves()
 	{
 		Player(11);
 		Engine.Prefab("Prefabs/enermy/stage_10/Hero");
@@ -198,7 +198,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J13_ContactsHurtTheEnemyUntilItDiesAndPaysOut()
+	public void ContactsHurtTheEnemyUntilItDiesAndPaysOut()
 	{
 		Player(1);
 		Tokens();
@@ -222,7 +222,7 @@ public class LevelTests : SceneTest
 	[InlineData(2, "smash")]
 	[InlineData(3, "tripleattack")]
 	[InlineData(4, "stun")]
-	public void J13_AttackSkillsAddTheirDamageAndEffect(int skill, string effect)
+	public void AttackSkillsAddTheirDamageAndEffect(int skill, string effect)
 	{
 		Player(1, 0, 20);
 		Engine.Frame();
@@ -244,7 +244,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J13_PoisonTicksAndTheStackPassiveExplodesOnTheSixthHit()
+	public void PoisonTicksAndTheStackPassiveExplodesOnTheSixthHit()
 	{
 		PlayerPrefs.SetInt("poision1", 1);
 		PlayerPrefs.SetInt("stack1", 1);
@@ -266,7 +266,7 @@ public class LevelTests : SceneTest
 	[InlineData("fireball", 0, 0)]
 	[InlineData("lightning", 29, 0)]
 	[InlineData("earthquake", 0, 18)]
-	public void J13_SpellsDealTheirDamageAndLightningAndEarthquakeWeaken(string spell, int dmgCut, int armCut)
+	public void SpellsDealTheirDamageAndLightningAndEarthquakeWeaken(string spell, int dmgCut, int armCut)
 	{
 		Player(1);
 		Engine.Frame();
@@ -284,7 +284,7 @@ public class LevelTests : SceneTest
 	[Theory]
 	[InlineData(0, 5)]
 	[InlineData(1, 7)]
-	public void J13_TheExpBuffAddsTenPercent(int buff, int smallTokens)
+	public void TheExpBuffAddsTenPercent(int buff, int smallTokens)
 	{
 		Player(1, 0, 30);
 		Tokens();
@@ -304,7 +304,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J14_EnemiesHurtTheCreatureAndAFatalHitEndsTheLevel()
+	public void EnemiesHurtTheCreatureAndAFatalHitEndsTheLevel()
 	{
 		Player(1, 0, 20);
 		DeathPrefabs();
@@ -331,7 +331,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J14_TheRevivalPassiveRevivesOnceWithFourSecondsOfInvincibility()
+	public void TheRevivalPassiveRevivesOnceWithFourSecondsOfInvincibility()
 	{
 		PlayerPrefs.SetInt("revival1", 1);
 		Player(1, 0, 20);
@@ -362,7 +362,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J15_TokensFlyToTheBarsAndRaiseLevelAndPoints()
+	public void TokensFlyToTheBarsAndRaiseLevelAndPoints()
 	{
 		Player(1);
 		Tokens();
@@ -389,7 +389,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J15_ATokenNeverWrapsTheSavedExpRoundToANegativeTotal()
+	public void ATokenNeverWrapsTheSavedExpRoundToANegativeTotal()
 	{
 		Slot(1);
 		Tokens();
@@ -400,7 +400,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J15_TheBarFlashesShowTheSavedFill()
+	public void TheBarFlashesShowTheSavedFill()
 	{
 		Slot(1);
 		PlayerPrefs.SetInt("exp_1", 500);
@@ -417,7 +417,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J16_BubblesHealTheCreatureAndComeEveryThirtySeconds()
+	public void BubblesHealTheCreatureAndComeEveryThirtySeconds()
 	{
 		Player(1);
 		foreach (string b in new[] { "hpbubble_0", "hpbubble_1", "mpbubble_0", "mpbubble_1" })
@@ -440,7 +440,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J16_KeysAreCollectedUpToThreeAndABoxSpendsOneForTokens()
+	public void KeysAreCollectedUpToThreeAndABoxSpendsOneForTokens()
 	{
 		Player(1);
 		Tokens();
@@ -474,7 +474,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J16_ABoxWithoutAKeyStaysShutAndUntouchedKeysVanish()
+	public void ABoxWithoutAKeyStaysShutAndUntouchedKeysVanish()
 	{
 		Player(1);
 		Tokens();
@@ -492,7 +492,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J17_TheTutorialOpensOnANewSlotAndItsPagesTurnUntilItCloses()
+	public void TheTutorialOpensOnANewSlotAndItsPagesTurnUntilItCloses()
 	{
 		Player(1);
 		PlayerPrefs.SetInt("tutorial", 1);
@@ -527,7 +527,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void J17_TheLoadingScreenPausesShowsATipAndAnimatesItsDots()
+	public void TheLoadingScreenPausesShowsATipAndAnimatesItsDots()
 	{
 		TextMesh tip = Obj("tip", typeof(TextMesh), typeof(uiloadingtip)).GetComponent<TextMesh>();
 		uiloadingimage image = Add<uiloadingimage>("image", typeof(SpriteRenderer));

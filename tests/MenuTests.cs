@@ -18,7 +18,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J29_TheStageMapLocksStagesAboveTheMaximumAndOpensThePicker()
+	public void TheStageMapLocksStagesAboveTheMaximumAndOpensThePicker()
 	{
 		Slot(1);
 		PlayerPrefs.SetInt("maxstage_1", 2);
@@ -61,7 +61,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J29_TheArrowBringsTheFinalStageBackToTen()
+	public void TheArrowBringsTheFinalStageBackToTen()
 	{
 		Slot(11);
 		GameObject a = Add<arrow>("arrow").gameObject;
@@ -71,7 +71,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J30_SkillsArePlacedInTheFirstFreeSlotClearedAndConfirmed()
+	public void SkillsArePlacedInTheFirstFreeSlotClearedAndConfirmed()
 	{
 		Slot(2);
 		PlayerPrefs.SetInt("skill0number_1", 1);
@@ -137,7 +137,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J30_AReleaseOffTheSkillPlacesNothing()
+	public void AReleaseOffTheSkillPlacesNothing()
 	{
 		Slot(2);
 		PlayerPrefs.SetInt("skill0number_1", 1);
@@ -150,7 +150,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J30_APassiveSkillThatNoSlotTakesLeavesItsFlagOff()
+	public void APassiveSkillThatNoSlotTakesLeavesItsFlagOff()
 	{
 		Slot(3);
 		PlayerPrefs.SetInt("skill0number_1", 4);
@@ -178,7 +178,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J31_ThePauseMenuPausesTogglesSoundAndResumesOrLeaves()
+	public void ThePauseMenuPausesTogglesSoundAndResumesOrLeaves()
 	{
 		PlayMenus();
 		GameObject button = Obj("optionbutton", typeof(optionbutton));
@@ -211,7 +211,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J31_TheMenuStaysShutWhileTheAdPopUpIsOpen()
+	public void TheMenuStaysShutWhileTheAdPopUpIsOpen()
 	{
 		PlayMenus();
 		money.transform.localPosition = new Vector3(0, 0, -3);
@@ -239,7 +239,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void J32_AFinishedAdRewardsTheBuffThatStrengthensAndSpeedsThePlay()
+	public void AFinishedAdRewardsTheBuffThatStrengthensAndSpeedsThePlay()
 	{
 		Player(1, 0, 10);
 		foreach (string name in new[] { "moss", "bug" }) Engine.Prefab("Prefabs/enermy/stage_1/" + name, typeof(BoxCollider2D), typeof(enermy));
@@ -279,7 +279,7 @@ public class MenuTests : SceneTest
 	[InlineData(ShowResult.Skipped, "yes")]
 	[InlineData(ShowResult.Failed, "yes")]
 	[InlineData(ShowResult.Finished, "no")]
-	public void J32_WithoutAFinishedAdThereIsNoReward(ShowResult? result, string button)
+	public void WithoutAFinishedAdThereIsNoReward(ShowResult? result, string button)
 	{
 		AdScene();
 		Advertisement.Prepare(result);

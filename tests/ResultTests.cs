@@ -24,7 +24,7 @@ public class ResultTests : SceneTest
 	}
 
 	[Fact]
-	public void J24_AClearedStageUnlocksItsSkillThenGoesOnToEvolve()
+	public void AClearedStageUnlocksItsSkillThenGoesOnToEvolve()
 	{
 		uiskillget icon = SkillPrompt();
 		GameObject banner = Clear(1, 0);
@@ -59,7 +59,7 @@ public class ResultTests : SceneTest
 	[InlineData(2, 1, "7_evolution", 2)]
 	[InlineData(10, 10, "6_ingame", 11)]
 	[InlineData(11, 10, "9_ending", 11)]
-	public void J24_WithTheSkillOwnedTheBannerLeavesForTheNextScene(int stage, int evolution, string next, int stageAfter)
+	public void WithTheSkillOwnedTheBannerLeavesForTheNextScene(int stage, int evolution, string next, int stageAfter)
 	{
 		foreach (string skill in new[] { "5_regeneration1", "8_tornado1", "24_stack1" }) PlayerPrefs.SetInt(skill, 1);
 		SkillPrompt();
@@ -70,7 +70,7 @@ public class ResultTests : SceneTest
 	}
 
 	[Fact]
-	public void J25_TheCreatureEvolvesAndTheTapSavesTheNextStage()
+	public void TheCreatureEvolvesAndTheTapSavesTheNextStage()
 	{
 		Slot(3, 1, 10, 2);
 		PlayerPrefs.SetInt("maxstage_1", 5);
@@ -101,7 +101,7 @@ public class ResultTests : SceneTest
 	[Theory]
 	[InlineData(10, "6_ingame", 11)]
 	[InlineData(4, "8_result", 4)]
-	public void J25_TheEvolutionManagersTapRaisesEvolution(int stage, string next, int stageAfter)
+	public void TheEvolutionManagersTapRaisesEvolution(int stage, string next, int stageAfter)
 	{
 		Slot(stage, 0, 1, 5);
 		Engine.Frame();
@@ -114,7 +114,7 @@ public class ResultTests : SceneTest
 	}
 
 	[Fact]
-	public void J26_TheResultScreenShowsTheSlot()
+	public void TheResultScreenShowsTheSlot()
 	{
 		Slot(4, 1, 5, 1);
 		PlayerPrefs.SetInt("point_1", 3);
@@ -149,7 +149,7 @@ public class ResultTests : SceneTest
 	}
 
 	[Fact]
-	public void J27_APlusTapSpendsAPointOnItsStat()
+	public void APlusTapSpendsAPointOnItsStat()
 	{
 		Slot(4, 0);
 		PlayerPrefs.SetInt("point_1", 1);
@@ -171,7 +171,7 @@ public class ResultTests : SceneTest
 	[Theory]
 	[InlineData(0, -1.4f, 1.4f, -5f)]
 	[InlineData(1, 0f, 0f, -10f)]
-	public void J28_TheResultButtonsLayOutByTheOutcomeAndLeave(int outcome, float stageX, float replayX, float replayY)
+	public void TheResultButtonsLayOutByTheOutcomeAndLeave(int outcome, float stageX, float replayX, float replayY)
 	{
 		PlayerPrefs.SetInt("resultbutton", outcome);
 		GameObject stage = Obj("0_stagebutton", typeof(SpriteRenderer), typeof(resultbutton));

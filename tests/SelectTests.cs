@@ -4,7 +4,7 @@ using Xunit;
 public class SelectTests : SceneTest
 {
 	[Fact]
-	public void J4_TappingASlotStoresItsNumberAndMovesTheHighlight()
+	public void TappingASlotStoresItsNumberAndMovesTheHighlight()
 	{
 		GameObject select = Obj("select");
 		selectdata[] slots = new selectdata[3];
@@ -60,7 +60,7 @@ public class SelectTests : SceneTest
 	}
 
 	[Fact]
-	public void J6_ChoosingACreatureSavesItAndGrowsItsBalloon()
+	public void ChoosingACreatureSavesItAndGrowsItsBalloon()
 	{
 		CreatureScene(5);
 		Engine.Tap(slimeButton);
@@ -85,7 +85,7 @@ public class SelectTests : SceneTest
 	}
 
 	[Fact]
-	public void J6_TapsInTheCooldownAreIgnored()
+	public void TapsInTheCooldownAreIgnored()
 	{
 		CreatureScene(0);
 		centerballoon center = Add<centerballoon>("centerballoon");
@@ -110,7 +110,7 @@ public class SelectTests : SceneTest
 	[InlineData(0, 1, 0, 1f, 0f)]
 	[InlineData(0, 0, 1, 0f, 1f)]
 	[InlineData(10, 0, 0, 1f, 1f)]
-	public void J6_LockedCreaturesAreTintedAndShowTheViewsNeeded(int watchnum, int slimeending, int batending, float batColor, float ghostColor)
+	public void LockedCreaturesAreTintedAndShowTheViewsNeeded(int watchnum, int slimeending, int batending, float batColor, float ghostColor)
 	{
 		PlayerPrefs.SetInt("slimeending", slimeending);
 		PlayerPrefs.SetInt("batending", batending);
@@ -133,7 +133,7 @@ public class SelectTests : SceneTest
 	}
 
 	[Fact]
-	public void J7_StartingANewGameWritesTheNewSaveAndLoadsTheStory()
+	public void StartingANewGameWritesTheNewSaveAndLoadsTheStory()
 	{
 		gamestart start = StartButton(0, 0);
 		Engine.Tap(slimeButton);
@@ -156,7 +156,7 @@ public class SelectTests : SceneTest
 	}
 
 	[Fact]
-	public void J7_AnExistingSaveIsKept()
+	public void AnExistingSaveIsKept()
 	{
 		PlayerPrefs.SetInt("stage_1", 7);
 		PlayerPrefs.SetInt("level_1", 12);
@@ -171,7 +171,7 @@ public class SelectTests : SceneTest
 	[Theory]
 	[InlineData(4, 0f)]
 	[InlineData(5, 1f)]
-	public void J7_TheButtonGrowsOnlyForAnUnlockedBat(int watchnum, float scale)
+	public void TheButtonGrowsOnlyForAnUnlockedBat(int watchnum, float scale)
 	{
 		gamestart start = StartButton(1, watchnum);
 		Engine.Tap(batButton);

@@ -31,7 +31,7 @@ public class SkillTests : SceneTest
 	}
 
 	[Fact]
-	public void J19_TheSlotsShowTheirSkillsAndABuffCastRaisesTheStatForTwentySeconds()
+	public void TheSlotsShowTheirSkillsAndABuffCastRaisesTheStatForTwentySeconds()
 	{
 		Player(1, 0, 30);
 		SkillPrefabs();
@@ -65,7 +65,7 @@ public class SkillTests : SceneTest
 	}
 
 	[Fact]
-	public void J19_ACastNeedsMoreManaThanItsCost()
+	public void ACastNeedsMoreManaThanItsCost()
 	{
 		Slot(1);
 		SkillPrefabs();
@@ -93,7 +93,7 @@ public class SkillTests : SceneTest
 	[InlineData(13, "allbuff")]
 	[InlineData(18, "healing")]
 	[InlineData(20, "avoid_1")]
-	public void J19_EachBuffChangesTheCreature(int number, string flag)
+	public void EachBuffChangesTheCreature(int number, string flag)
 	{
 		Player(1, 0, 100);
 		SkillPrefabs();
@@ -117,7 +117,7 @@ public class SkillTests : SceneTest
 	}
 
 	[Fact]
-	public void J19_TheRegenerationPassiveHealsEveryTenSeconds()
+	public void TheRegenerationPassiveHealsEveryTenSeconds()
 	{
 		PlayerPrefs.SetInt("regeneration1", 1);
 		Player(1, 0, 30);
@@ -130,7 +130,7 @@ public class SkillTests : SceneTest
 	}
 
 	[Fact]
-	public void J19_AnAttackSkillLastsOneHitItsEffectClearsIt()
+	public void AnAttackSkillLastsOneHitItsEffectClearsIt()
 	{
 		Player(1, 0, 30);
 		Engine.Prefab("Prefabs/skill/smash", typeof(SpriteRenderer), typeof(effectdelete));
@@ -150,7 +150,7 @@ public class SkillTests : SceneTest
 	[InlineData("blizzard", 35, 1f)]
 	[InlineData("lightning", 58, 0.8f)]
 	[InlineData("earthquake", 46, 0.8f)]
-	public void J20_SpellsTakeDamageFromTheSlotAndGrowWithEvolution(string spell, int dmg, float scale)
+	public void SpellsTakeDamageFromTheSlotAndGrowWithEvolution(string spell, int dmg, float scale)
 	{
 		Slot(1, 0, 1, 2);
 		PlayerPrefs.SetInt("sp_1", 10);
@@ -162,7 +162,7 @@ public class SkillTests : SceneTest
 	}
 
 	[Fact]
-	public void J20_AFireballFliesAlongTheHeadingAndBurstsOnAnEnemy()
+	public void AFireballFliesAlongTheHeadingAndBurstsOnAnEnemy()
 	{
 		Player(1);
 		SkillPrefabs();
@@ -182,7 +182,7 @@ public class SkillTests : SceneTest
 	}
 
 	[Fact]
-	public void J20_ATornadoCastPassesThroughEveryEnemyInItsPath()
+	public void ATornadoCastPassesThroughEveryEnemyInItsPath()
 	{
 		Player(1, 0, 30);
 		SkillPrefabs();

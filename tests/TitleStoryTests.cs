@@ -6,7 +6,7 @@ public class TitleStoryTests : SceneTest
 	[Theory]
 	[InlineData("GM_main", "1_main", 5f, 0.4f, 0.6f)]
 	[InlineData("GM_stage", "3_stage", 3f, 0.2f, 0.4f)]
-	public void J1_CloudsSpawnOnTheirIntervalDriftLeftAndAreRemoved(string gm, string level, float interval, float minScale, float maxScale)
+	public void CloudsSpawnOnTheirIntervalDriftLeftAndAreRemoved(string gm, string level, float interval, float minScale, float maxScale)
 	{
 		Level(level);
 		Engine.Prefab("Prefabs/UI/cloud", typeof(SpriteRenderer), typeof(cloud));
@@ -28,7 +28,7 @@ public class TitleStoryTests : SceneTest
 	[InlineData("3_stage", 6, "2_select_file")]
 	[InlineData("4_select_monster", 0, "2_select_file")]
 	[InlineData("8_result", 0, "3_stage")]
-	public void J2_TheBackKeyLeavesTheScene(string level, int children, string next)
+	public void TheBackKeyLeavesTheScene(string level, int children, string next)
 	{
 		Level(level);
 		PlayerPrefs.SetInt("datanumber", 3);
@@ -46,7 +46,7 @@ public class TitleStoryTests : SceneTest
 	}
 
 	[Fact]
-	public void J2_TheBackKeyQuitsFromTheLogoAndTogglesTheExitBoxOnTheTitle()
+	public void TheBackKeyQuitsFromTheLogoAndTogglesTheExitBoxOnTheTitle()
 	{
 		Level("0_logo");
 		Obj("screen", typeof(screen));
@@ -68,7 +68,7 @@ public class TitleStoryTests : SceneTest
 	}
 
 	[Fact]
-	public void J2_TheBackKeyClosesTheStagePickerAndPausesALevel()
+	public void TheBackKeyClosesTheStagePickerAndPausesALevel()
 	{
 		Level("3_stage");
 		PlayerPrefs.SetInt("clickbool", 1);
@@ -96,7 +96,7 @@ public class TitleStoryTests : SceneTest
 	}
 
 	[Fact]
-	public void J3_SoundsPlayUnlessTurnedOffAndSoundObjectsGoAfterThreeSeconds()
+	public void SoundsPlayUnlessTurnedOffAndSoundObjectsGoAfterThreeSeconds()
 	{
 		AudioSource music = Add<AudioSource>("music", typeof(backgroundsound));
 		AudioSource button = Add<AudioSource>("button", typeof(buttonsound));
@@ -118,7 +118,7 @@ public class TitleStoryTests : SceneTest
 	}
 
 	[Fact]
-	public void J3_SavedSettingsSilenceTheSoundsFromTheStart()
+	public void SavedSettingsSilenceTheSoundsFromTheStart()
 	{
 		PlayerPrefs.SetInt("bs", 1);
 		PlayerPrefs.SetInt("es", 1);
@@ -130,7 +130,7 @@ public class TitleStoryTests : SceneTest
 	}
 
 	[Fact]
-	public void J5_SlotPreviewsDrawTheSavedCreatureAndLevel()
+	public void SlotPreviewsDrawTheSavedCreatureAndLevel()
 	{
 		Slot(4, 1, 9, 6);
 		loadmonster2 slot1 = Add<loadmonster2>("slot1", typeof(SpriteRenderer));
@@ -147,7 +147,7 @@ public class TitleStoryTests : SceneTest
 	}
 
 	[Fact]
-	public void J5_EarlyFormsKeepTheirSizeAndSlotThreeReadsItsOwnSave()
+	public void EarlyFormsKeepTheirSizeAndSlotThreeReadsItsOwnSave()
 	{
 		PlayerPrefs.SetInt("datanumber", 3);
 		PlayerPrefs.SetInt("stage_3", 1);
@@ -161,7 +161,7 @@ public class TitleStoryTests : SceneTest
 	}
 
 	[Fact]
-	public void J8_TheOpeningStoryTypesItsPagesHatchesTheBabyAndStartsTheGame()
+	public void TheOpeningStoryTypesItsPagesHatchesTheBabyAndStartsTheGame()
 	{
 		PlayerPrefs.SetInt("datanumber", 1);
 		PlayerPrefs.SetInt("monster_1", 2);
@@ -216,7 +216,7 @@ public class TitleStoryTests : SceneTest
 	}
 
 	[Fact]
-	public void J8_APageCannotBeTurnedBeforeItIsTyped()
+	public void APageCannotBeTurnedBeforeItIsTyped()
 	{
 		TextMesh page = Add<TextMesh>("story", typeof(BoxCollider2D), typeof(story_text));
 		Engine.Frame(20);
@@ -226,7 +226,7 @@ public class TitleStoryTests : SceneTest
 	}
 
 	[Fact]
-	public void J9_SkippingTheStoryStartsTheGame()
+	public void SkippingTheStoryStartsTheGame()
 	{
 		Level("5_story");
 		Engine.Tap(Obj("GM_story", typeof(GM_story)));
@@ -234,7 +234,7 @@ public class TitleStoryTests : SceneTest
 	}
 
 	[Fact]
-	public void J33_TheEndingTypesTheCreaturesLinesAndRecordsItsEnding()
+	public void TheEndingTypesTheCreaturesLinesAndRecordsItsEnding()
 	{
 		PlayerPrefs.SetInt("datanumber", 3);
 		PlayerPrefs.SetInt("monster_3", 1);
