@@ -28,7 +28,7 @@ public class GM_ingame : MonoBehaviour
 	private int enermyran;
 	public int enermykill;
 	private int enermykilln;
-	private int zentime = 1;
+	private int wave = 1;
 	private bool monsterbool = true;
 	private float enermyx;
 	private float enermyy;
@@ -394,8 +394,8 @@ public class GM_ingame : MonoBehaviour
 		// Stage 11 gets no waves. It places the hero prefab and the boss HP panel directly,
 		// parenting the panel under the UI root.
 		if(stage == 11){
-		 	GameObject ingamehp = Instantiate(bossstate, new Vector3( 2.2f, 4.7f, -3f),Quaternion.identity) as GameObject;
-			ingamehp.transform.parent = _ui;
+		 	GameObject bossstate_ = Instantiate(bossstate, new Vector3( 2.2f, 4.7f, -3f),Quaternion.identity) as GameObject;
+			bossstate_.transform.parent = _ui;
 		
         	Instantiate(hero, new Vector3(0f, -7f, -2f) ,Quaternion.identity);
 		}
@@ -512,11 +512,11 @@ public class GM_ingame : MonoBehaviour
 		if (_enermy.childCount<5 && monsterbool){
 			appeartime = appeartime + Time.deltaTime;
 			if(appeartime > createspeed){
-			// zentime is the current wave, from 1 to 10. Each wave sets three slots for
+			// The current wave, from 1 to 10. Each wave sets three slots for
 			// enermyrandom, and a prefab placed in two slots is picked twice as often. For
 			// example, wave 2 gives enermy_1 a 2 in 3 chance. The wave only moves on once a spawn
 			// is attempted, so passing a threshold takes effect at the next spawn.
-			switch (zentime)
+			switch (wave)
 			{
 			case 1:
 				enermyran_1 = enermy_1;
@@ -524,7 +524,7 @@ public class GM_ingame : MonoBehaviour
 				enermyran_3 = enermy_1;
 				enermyrandom();
 				if(enermykill>enermykilln){
-					zentime = 2;
+					wave = 2;
 				}
 				break;
 			case 2:
@@ -533,7 +533,7 @@ public class GM_ingame : MonoBehaviour
 				enermyran_3 = enermy_2;
 				enermyrandom();
 				if(enermykill>enermykilln*2){
-					zentime = 3;
+					wave = 3;
 				}
 				break;
 			case 3:
@@ -542,7 +542,7 @@ public class GM_ingame : MonoBehaviour
 				enermyran_3 = enermy_3;
 				enermyrandom();
 				if(enermykill>enermykilln*3){
-						zentime = 4;
+						wave = 4;
 				}
 				break;
 			case 4:
@@ -551,7 +551,7 @@ public class GM_ingame : MonoBehaviour
 				enermyran_3 = enermy_4;
 				enermyrandom();
 				if(enermykill>enermykilln*4){
-					zentime = 5;
+					wave = 5;
 				}
 				break;
 			case 5:
@@ -560,7 +560,7 @@ public class GM_ingame : MonoBehaviour
 				enermyran_3 = enermy_5;
 				enermyrandom();
 				if(enermykill>enermykilln*5){
-					zentime = 6;
+					wave = 6;
 				}
 				break;
 			case 6:
@@ -569,7 +569,7 @@ public class GM_ingame : MonoBehaviour
 				enermyran_3 = enermy_6;
 				enermyrandom();
 				if(enermykill>enermykilln*6){
-					zentime = 7;
+					wave = 7;
 				}
 				break;
 			case 7:
@@ -578,7 +578,7 @@ public class GM_ingame : MonoBehaviour
 				enermyran_3 = enermy_7;
 				enermyrandom();
 				if(enermykill>enermykilln*7){
-					zentime = 8;
+					wave = 8;
 				}
 				break;
 			case 8:
@@ -587,7 +587,7 @@ public class GM_ingame : MonoBehaviour
 				enermyran_3 = enermy_8;
 				enermyrandom();
 				if(enermykill>enermykilln*8){
-					zentime = 9;
+					wave = 9;
 				}
 				break;
 			case 9:
@@ -596,7 +596,7 @@ public class GM_ingame : MonoBehaviour
 				enermyran_3 = enermy_8;
 				enermyrandom();
 				if(enermykill>enermykilln*9){
-					zentime = 10;
+					wave = 10;
 				}
 				break;
 			case 10:
@@ -671,8 +671,8 @@ public class GM_ingame : MonoBehaviour
 		if(bossbool){
 		GameObject boss_ = Instantiate(boss_1, new Vector3(0, 2, -1), Quaternion.identity) as GameObject;
 		boss_.transform.parent = _boss;
-		GameObject ingamehp = Instantiate(bossstate, new Vector3( 2.2f, 4.7f, -3f),Quaternion.identity) as GameObject;
-		ingamehp.transform.parent = _ui;
+		GameObject bossstate_ = Instantiate(bossstate, new Vector3( 2.2f, 4.7f, -3f),Quaternion.identity) as GameObject;
+		bossstate_.transform.parent = _ui;
 		
 		PlayerPrefs.SetInt("bossbool",0);
 		}

@@ -48,7 +48,7 @@ public class GM_ingamedemo : MonoBehaviour {
 	/// Current wave tier, 1 to 10. It only rises, one step per spawn at most, as kills pass
 	/// multiples of enermykilln.
 	/// </summary>
-	int zentime=1;
+	int wave=1;
 	/// <summary>
 	/// Cleared once tier 10's kill count is met, so regular spawning stops for good and only the
 	/// boss path is left.
@@ -147,7 +147,7 @@ public class GM_ingamedemo : MonoBehaviour {
 		keyran = Random.Range (40, 70);
 		boxran = Random.Range (40, 70);
 		// Demo preset: 60 kills already exceeds every tier threshold (60 > 6*9), so each spawn
-		// advances zentime one tier. Tier 10 then triggers the warning on its first spawn.
+		// advances the wave one tier. Tier 10 then triggers the warning on its first spawn.
 		PlayerPrefs.SetInt ("enermykill", 60);
 		createspeed = 0.5f;
 		// The demo writes fixed stat values and unlocks up to stage 10 in the current save slot,
@@ -257,7 +257,7 @@ public class GM_ingamedemo : MonoBehaviour {
 					// Each tier sets three candidate prefab paths for the stage. enermyrandom
 					// picks one with equal odds, so a path listed twice is twice as likely. The
 					// tier check comes after the pick, so a tier change affects the next spawn.
-					switch (zentime) {
+					switch (wave) {
 					case 1:
 						if (stage == 1) {
 							enermy1 = moss;
@@ -308,7 +308,7 @@ public class GM_ingamedemo : MonoBehaviour {
 						// Example for stage 1 (enermykilln 4): the tier moves to 2 after more than
 						// 4 kills, to 3 after more than 8, and so on.
 						if (enermykill > enermykilln) {
-							zentime = 2;
+							wave = 2;
 						}
 
 						break;
@@ -364,7 +364,7 @@ public class GM_ingamedemo : MonoBehaviour {
 
 
 						if (enermykill > enermykilln * 2) {
-							zentime = 3;
+							wave = 3;
 						}
 						break;
 					case 3:
@@ -415,7 +415,7 @@ public class GM_ingamedemo : MonoBehaviour {
 						}
 						enermyrandom ();
 						if (enermykill > enermykilln * 3) {
-							zentime = 4;
+							wave = 4;
 						}
 						break;
 					case 4:
@@ -465,7 +465,7 @@ public class GM_ingamedemo : MonoBehaviour {
 						}
 						enermyrandom ();
 						if (enermykill > enermykilln * 4) {
-							zentime = 5;
+							wave = 5;
 						}
 						break;
 					case 5:
@@ -516,7 +516,7 @@ public class GM_ingamedemo : MonoBehaviour {
 						}
 						enermyrandom ();
 						if (enermykill > enermykilln * 5) {
-							zentime = 6;
+							wave = 6;
 						}
 						break;
 					case 6:
@@ -563,7 +563,7 @@ public class GM_ingamedemo : MonoBehaviour {
 						}
 						enermyrandom ();
 						if (enermykill > enermykilln * 6) {
-							zentime = 7;
+							wave = 7;
 						}
 						break;
 					case 7:
@@ -610,7 +610,7 @@ public class GM_ingamedemo : MonoBehaviour {
 						}
 						enermyrandom ();
 						if (enermykill > enermykilln * 7) {
-							zentime = 8;
+							wave = 8;
 						}
 						break;
 					case 8:
@@ -657,7 +657,7 @@ public class GM_ingamedemo : MonoBehaviour {
 						}
 						enermyrandom ();
 						if (enermykill > enermykilln * 8) {
-							zentime = 9;
+							wave = 9;
 						}
 						break;
 					case 9:
@@ -704,7 +704,7 @@ public class GM_ingamedemo : MonoBehaviour {
 						}
 						enermyrandom ();
 						if (enermykill > enermykilln * 9) {
-							zentime = 10;
+							wave = 10;
 						}
 						break;
 					case 10:
