@@ -230,8 +230,6 @@ public class monsterpos : MonoBehaviour
     {
         pos1x = transform.localPosition.x;
         pos1y = transform.localPosition.y;
-        pos2x = pos2x;
-        pos2y = pos2y;
         disx = System.Math.Abs(pos2x - pos1x);
         disy = System.Math.Abs(pos2y - pos1y);
         ang = RadianToDegree(System.Math.Atan2(pos2y - pos1y, pos2x - pos1x));
